@@ -12,7 +12,7 @@ namespace BrisaVik.SDK.Web.Controls
 	/// 连接网页的超链接composite
 	/// </summary>
 	[ToolboxItemFilter("BrisaVik.SDK.Web.Controls", ToolboxItemFilterType.Custom)]
-	[SRDescription("LinkToUrl", typeof(Resources))]
+	[SRDescription("LinkToUrlControl", typeof(Resources))]
 	public class LinkToUrl : System.Web.UI.WebControls.WebControl
 	{
 

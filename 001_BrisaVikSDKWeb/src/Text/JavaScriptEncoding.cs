@@ -23,7 +23,7 @@ namespace BrisaVik.SDK.Web.Text
                 Byte[] encode = new Byte[value.Length];
                 // The array allocated above is replaced. UTF-8 takes 1 to 4 bytes per character;
                 // "abc" encodes to "YWJj".
-                encode = Encoding.UTF8.GetBytes(value);
+                encode = System.Text.Encoding.UTF8.GetBytes(value);
                 String _encode = Convert.ToBase64String(encode);
                 return _encode;
             }

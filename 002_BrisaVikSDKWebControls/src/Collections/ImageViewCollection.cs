@@ -22,11 +22,11 @@ namespace BrisaVik.SDK.Web.Controls.Collections
         /// </summary>
         /// <param name="index"></param>
         /// <returns></returns>
-        public Components.ImageView Item(int index)
+        public ImageView Item(int index)
         {
             // Throws ArgumentOutOfRangeException for an index outside 0..Count-1, and
             // InvalidCastException if the stored item is not an ImageView.
-            return (Components.ImageView)this.List[index];
+            return (ImageView)this.List[index];
         }
 
         /// <summary>
@@ -34,9 +34,9 @@ namespace BrisaVik.SDK.Web.Controls.Collections
         /// </summary>
         /// <param name="name"></param>
         /// <returns></returns>
-        public Components.ImageView Item(string name)
+        public ImageView Item(string name)
         {
-            foreach (Components.ImageView o in this.List)
+            foreach (ImageView o in this.List)
             {
                 // This is a linear scan where the first match wins, so with duplicate names the
                 // later elements are never returned.

@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 using BrisaVik.SDK.Web.Reflection;
-using BrisaVik.SDK.Web.Resources;
-using BrisaVik.SDK.Web.Controls.Designers;
 using BrisaVik.SDK.Web.ComponentModel.Design;
 
 namespace BrisaVik.SDK.Web.Controls.Manage
@@ -395,7 +393,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 		{
 			if (DesignMode == false)
 			{
-				Expand.LiteralAssemblyInfo(this);
+				BrisaVik.SDK.Web.Reflection.Expand.LiteralAssemblyInfo(this);
 			}
 
 			_table = new Table();

@@ -281,7 +281,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 #if (DEBUG == false)
                 if(!this.DesignMode)
                 {
-                Expand.LiteralAssemblyInfo(this);
+                BrisaVik.SDK.Web.Reflection.Expand.LiteralAssemblyInfo(this);
                 }
 #endif
                         _table = new Table();

@@ -18,7 +18,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
     using BrisaVik.SDK.Web.Reflection;
 
     [Designer(typeof(CenterLeftMenuDesigner)), ToolboxData("<{0}:CenterLeftMenu runat=server width=150px></{0}:CenterLeftMenu>"), SRDescription("Manage_CenterLeftMenu", typeof(Resources)), ToolboxItemFilter("BrisaVik.SDK.Web.Controls.Manage", ToolboxItemFilterType.Custom)]
-    public class CenterLeftMenu : DataBoundControl, INamingContainer, IPostBackEventHandler, ICompositeControlDesignerAccessor, BrisaVik.SDK.Web.Controls.Manage.ICenterLeftMenuTitleCollection, IAsyncIDsExtender {
+    public class CenterLeftMenu : DataBoundControl, INamingContainer, IPostBackEventHandler, ICompositeControlDesignerAccessor, BrisaVik.SDK.Web.Controls.ICenterLeftMenuTitleCollection, IAsyncIDsExtender {
 
         void ICompositeControlDesignerAccessor.RecreateChildControls() {
             // Resetting the flag makes EnsureChildControls build the hierarchy again from the
@@ -537,7 +537,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         /// </summary>
         protected virtual void CreateControlHierarchy() {
             if (!base.DesignMode) {
-                Expand.LiteralAssemblyInfo(this);
+                BrisaVik.SDK.Web.Reflection.Expand.LiteralAssemblyInfo(this);
             }
             foreach (CenterLeftMenuTitle title in this.Titles) {
                 this.Controls.Add(title);

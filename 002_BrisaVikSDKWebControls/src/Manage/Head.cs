@@ -89,7 +89,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             if (!this.DesignMode)
             {
-                Expand.LiteralAssemblyInfo(this);
+                BrisaVik.SDK.Web.Reflection.Expand.LiteralAssemblyInfo(this);
             }
             this._table = new Table();
             this._table.ID = "Table";
