@@ -136,7 +136,8 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 {
                     FolderBrowser.SelectedNode = treeNode;
                     treeNode.Expand();
-                    selectedPath = (string)treeNode.Tag;
+                    // Project-relative, as a click on the node gives it.
+                    selectedPath = ((string)treeNode.Tag).Replace(iWebApplication.RootProjectItem.PhysicalPath, "").Replace(@"\", "/");
                     break;
                 }
                 else
