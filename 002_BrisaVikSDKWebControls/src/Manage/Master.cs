@@ -2476,6 +2476,15 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 
         private void UpdateAscxButton(String ascx)
         {
+            foreach (CenterLeftMenuTitle title in CenterLeftMenuTitles)
+            {
+                foreach (CenterLeftMenuButton button in title.Buttons)
+                {
+                    Boolean isSelected = String.Equals(button.Ascx, ascx, StringComparison.InvariantCultureIgnoreCase);
+                    if (button.IsSelected != isSelected)
+                        button.IsSelected = isSelected;
+                }
+            }
         }
 
         public Control UpdateAscx(String ascx)
@@ -2858,7 +2867,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 
         private void CopyrightPreRender(Object o, EventArgs e)
         {
-            if (!CenterWidth.IsEmpty)
+            if (!CopyrightWidth.IsEmpty)
+                _copyright.Width = CopyrightWidth;
+            else if (!CenterWidth.IsEmpty)
                 _copyright.Width = CenterWidth;
             else
                 _copyright.Width = Width;
