@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BrisaVik.SDK.Web.Tests
+{
+    /// <summary>The standalone controls on example/Controls.aspx and tests/pages/, through the running host.</summary>
+    [Collection("Host")]
+    public class HostControlsTests
+    {
+        private readonly HostFixture _host;
+
+        public HostControlsTests(HostFixture host)
+        {
+            _host = host;
+        }
+
+        private static string Texts(string html, string idPattern)
+        {
+            return String.Join(",", Regex.Matches(html, "<a id=\"" + idPattern + "\"[^>]*>([^<]*)</a>").Cast<Match>().Select(m => m.Groups[1].Value));
+        }
+
+        private static string Cell(string html, string id)
+        {
+            return Regex.Match(html, "<td id=\"" + id + "\".*?</td>").Value;
+        }
+
+        [Fact]
+        public void StandaloneHeadAndCenterLeftMenuLoadIntoCenterRight()
+        {
+            var client = new HostClient(_host);
+            Assert.Contains("Welcome.ascx:", client.Get("Controls.aspx"));
+            Delta delta = client.Async("HeadPanel", "Head1$ctl00$LinkButton");
+            Assert.Contains("Users.ascx:", delta.Panel("CenterRight1_UpdatePanel"));
+            Assert.Contains("Head Expansion: users", delta.Panel("StatusPanel"));
+            Assert.Equal("UpdateComplete", delta.Of("dataItem", "Head1"));
+            delta = client.Async("MenuPanel", "CenterLeftMenu1", "Button&0");
+            Assert.Contains("Welcome.ascx:", delta.Panel("CenterRight1_UpdatePanel"));
+            Assert.Contains("CenterLeftMenu Command: Welcome", delta.Panel("StatusPanel"));
+            Assert.Equal("True,False", HostMasterTests.Values(delta.Panel("MenuPanel"), "IsSelected"));
+            Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("ControlsAscx"));
+        }
+
+        [Fact]
+        public void HeadBindsRowsAndCenterLeftMenuBindsThroughDataSourceID()
+        {
+            string html = new HostClient(_host).Get("t/Bound.aspx");
+            // DataCellCount="3" keeps the first three rows.
+            Assert.Equal("People,Users,Reports", Texts(html, "Head1_ctl\\d+_LinkButton"));
+            // Rows with ParentId 0 are titles; the others are buttons of the title whose Id they name.
+            Assert.Equal("People,Users,Groups,Reports,Daily", Texts(html, "CenterLeftMenu1_ctl\\d+(?:_ctl\\d+)?_Button"));
+        }
+
+        [Fact]
+        public void CenterHeadCenterEndAndCopyrightRenderTheirTemplatesAndCellWidths()
+        {
+            string html = new HostClient(_host).Get("Controls.aspx");
+            Assert.Matches("width:150px;.*><b>Menu</b></td>", Cell(html, "CenterHead1_MenuTop"));
+            Assert.Matches("width:300px;.*>Left cell</td>", Cell(html, "CenterHead1_Left"));
+            Assert.Matches("width:200px;.*>Center cell</td>", Cell(html, "CenterHead1_Center"));
+            Assert.Contains("width:20px;", Cell(html, "CenterHead1_Right"));
+            Assert.Contains("height:10px;width:150px;", Cell(html, "CenterEnd1_MenuTop"));
+            Assert.Contains("height:10px;width:12px;", Cell(html, "CenterEnd1_Left"));
+            Assert.Contains("height:10px;width:auto;", Cell(html, "CenterEnd1_Center"));
+            Assert.Contains("height:10px;width:14px;", Cell(html, "CenterEnd1_Right"));
+            Assert.Matches("<div id=\"Copyright1\" style=\"height:51px;width:760px;[^>]*>\\s*Copyright example\\s*</div>", html);
+        }
+
+        [Fact]
+        public void ImageViewSizesItsFrameAndFlashImageViewPassesTheBoundRows()
+        {
+            string html = new HostClient(_host).Get("Controls.aspx");
+            string frame = Regex.Match(html, "<div id=\"ImageView1\".*?\n</div>", RegexOptions.Singleline).Value;
+            string pieces = String.Join(" ", Regex.Matches(frame, "<div style=\"width:(\\d+)px;height:(\\d+)px;[^\"]*top:(-?\\d+)px;left:(\\d+)px;")
+                .Cast<Match>().Select(m => m.Groups[1] + "x" + m.Groups[2] + "@" + m.Groups[3] + "," + m.Groups[4]));
+            Assert.Equal("10x10@0,0 100x10@-10,10 10x10@-20,110 10x60@-20,0 100x60@-80,10 10x60@-140,110 10x10@-140,0 10x10@-150,110 100x10@-160,10", pieces);
+            Assert.Contains("<img src=\"Images/photo.png\" id=\"ImageView1_Image\" style=\"width:100px;height:60px;\" title=\"A photo\" />", frame);
+            string flashVars = WebUtility.HtmlDecode(Regex.Match(html, "name='FlashVars' value='([^']*)'").Groups[1].Value);
+            Assert.Equal("pics=/Images/photo.png|/Images/photo.png&links=Default.aspx|Controls.aspx&texts=First|Second&borderwidth=320&borderheight=220&textheight=20", flashVars);
+        }
+
+        [Fact]
+        public void ImageUrlAndLinkToUrlWriteHrefWithQueryItemsAndTarget()
+        {
+            string html = new HostClient(_host).Get("Controls.aspx");
+            Assert.Contains("<a id=\"ImageUrl1\" href=\"/Default.aspx?id=7&amp;q=a+b%26c\" target=\"_self\"", html);
+            Assert.Contains("<img src=\"Images/photo.png\" alt=\"photo\" style=\"height:36px;width:48px;\" /></a>", html);
+            Assert.Contains("<a id=\"LinkToUrl1\" href=\"/Default.aspx?from=controls&amp;name=%e5%bc%a0+%e4%b8%89\" target=\"_blank\">To the Master</a>", html);
+        }
+
+        [Fact]
+        public void UrlHelpersWorkInsideARequest()
+        {
+            string html = new HostClient(_host).Get("t/Urls.aspx");
+            // UrlConvertor turns the physical path into one relative to the site, UrlConvertorLocal back.
+            Assert.Contains("url=Images/photo.png\n", html);
+            Assert.Contains("same=True\n", html);
+            Assert.Contains("root=http://127.0.0.1:" + _host.Port + "/</pre>", html);
+        }
+    }
+}

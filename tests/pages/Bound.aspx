@@ -1,0 +1,48 @@
+<%@ Page Language="C#" %>
+<%-- Test page: a Head bound to rows and a CenterLeftMenu bound through DataSourceID. --%>
+<script runat="server">
+    public class Row
+    {
+        public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string Text { get; set; }
+        public static Row[] Select()
+        {
+            return new[] {
+                new Row { Id = 1, ParentId = 0, Text = "People" },
+                new Row { Id = 2, ParentId = 1, Text = "Users" },
+                new Row { Id = 3, ParentId = 0, Text = "Reports" },
+                new Row { Id = 4, ParentId = 3, Text = "Daily" },
+                new Row { Id = 5, ParentId = 1, Text = "Groups" },
+            };
+        }
+    }
+
+    protected void Page_Init(object sender, EventArgs e)
+    {
+        // The page's own class is not found by name; the data source gets it assembly-qualified.
+        MenuSource.TypeName = typeof(Row).AssemblyQualifiedName;
+    }
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            Head1.DataSource = Row.Select();
+            Head1.DataBind();
+        }
+    }
+</script>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Bound test</title></head>
+<body>
+    <form id="Form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
+        <bvm:Head ID="Head1" runat="server" DataTextField="Text" DataCommandArgumentField="Id" DataCellCount="3" />
+        <asp:ObjectDataSource ID="MenuSource" runat="server" SelectMethod="Select" />
+        <bvm:CenterLeftMenu ID="CenterLeftMenu1" runat="server" DataSourceID="MenuSource"
+            DataParentField="ParentId" DataPrimaryKeyField="Id" DataTextField="Text" />
+    </form>
+</body>
+</html>
