@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -98,6 +100,25 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Contains("url=Images/photo.png\n", html);
             Assert.Contains("same=True\n", html);
             Assert.Contains("root=http://127.0.0.1:" + _host.Port + "/</pre>", html);
+        }
+
+        [Fact]
+        public void WebResourceAddressesThePagesWriteAnswerWithThePictures()
+        {
+            var client = new HostClient(_host);
+            string logout = Regex.Match(client.Get("Default.aspx"), "name=\"Master1\\$HeadTable\\$HeadLogoutCell\\$HeadLogout\"[^>]*src=\"([^\"]*)\"").Groups[1].Value;
+            string back = Regex.Match(client.Get("Controls.aspx"), "<div id=\"FlashImageView1\" style=\"[^\"]*background-image:url\\(([^)]*)\\)").Groups[1].Value;
+            foreach (var picture in new[] {
+                new { Url = logout, Type = "image/gif", Name = "Manage.Head.Images.zh_CN.logout.gif" },
+                new { Url = back, Type = "image/png", Name = "FlashImageView.BackImage.png" } })
+            {
+                HttpResponseMessage response = client.Send(HttpMethod.Get, WebUtility.HtmlDecode(picture.Url).TrimStart('/'), null);
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Equal(picture.Type, response.Content.Headers.ContentType.MediaType);
+                var expected = new MemoryStream();
+                typeof(BrisaVik.SDK.Web.Controls.Manage.Master).Assembly.GetManifestResourceStream("BrisaVik.SDK.Web.Controls." + picture.Name).CopyTo(expected);
+                Assert.Equal(expected.ToArray(), response.Content.ReadAsByteArrayAsync().Result);
+            }
         }
     }
 }
