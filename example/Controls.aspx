@@ -31,7 +31,7 @@
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:UpdatePanel ID="HeadPanel" runat="server" UpdateMode="Conditional">
             <ContentTemplate>
-                <bvm:Head ID="Head1" runat="server" AutomaticLoadControl="true" AutomaticLoadControlID="CenterRight1"
+                <bvm:Head ID="Head1" runat="server" BackColor="#4296ce" AutomaticLoadControl="true" AutomaticLoadControlID="CenterRight1"
                     OnExpansion="Head1_Expansion">
                     <LogoTemplate><span style="font-size:16px;color:#fff;padding-left:8px">Controls</span></LogoTemplate>
                     <Items>
