@@ -35,6 +35,8 @@ namespace BrisaVik.SDK.Web.Tests
             Copy(Path.Combine(root, "example"), Site);
             Copy(Path.Combine(root, "tests", "pages"), Path.Combine(Site, "t"));
             Port = FreePort();
+            int fastCgiPort;
+            while ((fastCgiPort = FreePort()) == Port) { }
             var start = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "example", "run.sh") + "\"")
             {
                 UseShellExecute = false,
@@ -42,17 +44,18 @@ namespace BrisaVik.SDK.Web.Tests
                 RedirectStandardError = true,
             };
             start.EnvironmentVariables["PORT"] = Port.ToString();
-            start.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+            start.EnvironmentVariables["FCGI_PORT"] = fastCgiPort.ToString();
             start.EnvironmentVariables["SITE"] = Site;
             start.EnvironmentVariables["NO_BUILD"] = "1";
             start.EnvironmentVariables["ASSEMBLIES"] = AppDomain.CurrentDomain.BaseDirectory;
             start.EnvironmentVariables["RUN_DIR"] = _runDir;
+            var errors = new System.Text.StringBuilder();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
             try
             {
                 _host = Process.Start(start);
                 _host.OutputDataReceived += (s, e) => { };
-                _host.ErrorDataReceived += (s, e) => { };
+                _host.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
                 _host.BeginOutputReadLine();
                 _host.BeginErrorReadLine();
                 // The first request compiles the page: allow minutes.
@@ -60,7 +63,7 @@ namespace BrisaVik.SDK.Web.Tests
                 while (true)
                 {
                     if (_host.HasExited)
-                        throw new InvalidOperationException("run.sh exited with " + _host.ExitCode);
+                        throw new InvalidOperationException("run.sh exited with " + _host.ExitCode + ": " + errors);
                     try
                     {
                         if (new HostClient(this).Send(HttpMethod.Get, "Default.aspx", null).StatusCode == HttpStatusCode.OK)
