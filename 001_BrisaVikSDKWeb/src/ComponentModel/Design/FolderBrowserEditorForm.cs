@@ -136,8 +136,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 {
                     FolderBrowser.SelectedNode = treeNode;
                     treeNode.Expand();
-                    // Project-relative, as a click on the node gives it.
-                    selectedPath = ((string)treeNode.Tag).Replace(iWebApplication.RootProjectItem.PhysicalPath, "").Replace(@"\", "/");
+                    selectedPath = RelativePath(treeNode);
                     break;
                 }
                 else
@@ -184,18 +183,24 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
         /// </summary>
         private void FolderBrowser_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            selectedPath = RelativePath(e.Node);
+        }
+
+        /// <summary>
+        /// 方法:节点的项目相对路径
+        /// </summary>
+        private string RelativePath(TreeNode node)
+        {
             // Turns the physical path into a project-relative one with '/' separators, e.g. with
             // root C:\Site\, C:\Site\images\icons becomes images/icons.
-            selectedPath = e.Node.Tag.ToString();
-            selectedPath = selectedPath.Replace(iWebApplication.RootProjectItem.PhysicalPath, "").Replace(@"\", "/");
+            return node.Tag.ToString().Replace(iWebApplication.RootProjectItem.PhysicalPath, "").Replace(@"\", "/");
         }
         /// <summary>
         /// 事件:结点双击
         /// </summary>
         private void FolderBrowser_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            selectedPath = e.Node.Tag.ToString();
-            selectedPath = selectedPath.Replace(iWebApplication.RootProjectItem.PhysicalPath, "").Replace(@"\", "/");
+            selectedPath = RelativePath(e.Node);
             DialogResult = DialogResult.OK;
             wfes.CloseDropDown();
         }
