@@ -28,6 +28,7 @@ namespace BrisaVik.SDK.Web.Tests
             public Func<IStateManager, int, string> Get;
             public Action<IStateManager, int, string> Set;
             public Action<IStateManager, int> RemoveAt;
+            public Action<IStateManager, int, string> Replace;
             public override string ToString() { return Name; }
         }
 
@@ -46,25 +47,29 @@ namespace BrisaVik.SDK.Web.Tests
                     Insert = (c, i, t) => { NamedItem n = new NamedItem(); ((NamedItems)c).Insert(i, n); n.Name = t; },
                     Get = (c, i) => BagText(((NamedItems)c)[i]),
                     Set = (c, i, t) => ((NamedItem)((NamedItems)c)[i]).Name = t,
-                    RemoveAt = (c, i) => ((NamedItems)c).RemoveAt(i) },
+                    RemoveAt = (c, i) => ((NamedItems)c).RemoveAt(i),
+                    Replace = (c, i, t) => ((NamedItems)c)[i] = new NamedItem { Name = t } },
                 new Kind { Name = "HeadItemCollection", Create = () => new HeadItemCollection(),
                     Add = (c, t) => ((HeadItemCollection)c).Add(new HeadItem { Text = t }),
                     Insert = (c, i, t) => { HeadItem n = new HeadItem(); ((HeadItemCollection)c).Insert(i, n); n.Text = t; },
                     Get = (c, i) => ((HeadItemCollection)c)[i].Text,
                     Set = (c, i, t) => ((HeadItemCollection)c)[i].Text = t,
-                    RemoveAt = (c, i) => ((HeadItemCollection)c).RemoveAt(i) },
+                    RemoveAt = (c, i) => ((HeadItemCollection)c).RemoveAt(i),
+                    Replace = (c, i, t) => ((HeadItemCollection)c)[i] = new HeadItem { Text = t } },
                 new Kind { Name = "LeftMenuTitleCollection", Create = () => new LeftMenuTitleCollection(),
                     Add = (c, t) => ((LeftMenuTitleCollection)c).Add(new CenterLeftMenuTitle { Text = t }),
                     Insert = (c, i, t) => { CenterLeftMenuTitle n = new CenterLeftMenuTitle(); ((LeftMenuTitleCollection)c).Insert(i, n); n.Text = t; },
                     Get = (c, i) => ((LeftMenuTitleCollection)c)[i].Text,
                     Set = (c, i, t) => ((LeftMenuTitleCollection)c)[i].Text = t,
-                    RemoveAt = (c, i) => ((LeftMenuTitleCollection)c).RemoveAt(i) },
+                    RemoveAt = (c, i) => ((LeftMenuTitleCollection)c).RemoveAt(i),
+                    Replace = (c, i, t) => ((LeftMenuTitleCollection)c)[i] = new CenterLeftMenuTitle { Text = t } },
                 new Kind { Name = "CenterLeftMenuButtonCollection", Create = () => new CenterLeftMenuButtonCollection(),
                     Add = (c, t) => ((CenterLeftMenuButtonCollection)c).Add(new CenterLeftMenuButton { Text = t }),
                     Insert = (c, i, t) => { CenterLeftMenuButton n = new CenterLeftMenuButton(); ((CenterLeftMenuButtonCollection)c).Insert(i, n); n.Text = t; },
                     Get = (c, i) => ((CenterLeftMenuButtonCollection)c)[i].Text,
                     Set = (c, i, t) => ((CenterLeftMenuButtonCollection)c)[i].Text = t,
-                    RemoveAt = (c, i) => ((CenterLeftMenuButtonCollection)c).RemoveAt(i) },
+                    RemoveAt = (c, i) => ((CenterLeftMenuButtonCollection)c).RemoveAt(i),
+                    Replace = (c, i, t) => ((CenterLeftMenuButtonCollection)c)[i] = new CenterLeftMenuButton { Text = t } },
             };
         }
 
@@ -96,6 +101,45 @@ namespace BrisaVik.SDK.Web.Tests
             rebuilt.LoadViewState(full);
             Assert.Equal(new[] { "z", "a", "c" }, new[] { kind.Get(rebuilt, 0), kind.Get(rebuilt, 1), kind.Get(rebuilt, 2) });
             Assert.IsType<object[]>(rebuilt.SaveViewState());
+        }
+
+        /// <summary>A collection as a page rebuilds it from markup (a, b, c) before tracking and loading state.</summary>
+        static IStateManager Markup(Kind kind)
+        {
+            IStateManager c = kind.Create();
+            kind.Add(c, "a");
+            kind.Add(c, "b");
+            kind.Add(c, "c");
+            c.TrackViewState();
+            return c;
+        }
+
+        static string[] Texts(Kind kind, IStateManager c)
+        {
+            string[] texts = new string[((ICollection)c).Count];
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = kind.Get(c, i);
+            return texts;
+        }
+
+        [Theory, MemberData(nameof(Kinds))]
+        public void FullSnapshotReplacesTheMarkupItemsOnEachPostback(Kind kind)
+        {
+            IStateManager removed = Markup(kind);
+            kind.RemoveAt(removed, 1);
+            IStateManager first = Markup(kind);
+            first.LoadViewState(removed.SaveViewState());
+            Assert.Equal(new[] { "a", "c" }, Texts(kind, first));
+            IStateManager second = Markup(kind);
+            second.LoadViewState(first.SaveViewState());
+            Assert.Equal(new[] { "a", "c" }, Texts(kind, second));
+
+            // Removing every item is saved too, so the markup items do not come back.
+            kind.RemoveAt(second, 0);
+            kind.RemoveAt(second, 0);
+            IStateManager emptied = Markup(kind);
+            emptied.LoadViewState(second.SaveViewState());
+            Assert.Empty(Texts(kind, emptied));
         }
 
         [Fact]

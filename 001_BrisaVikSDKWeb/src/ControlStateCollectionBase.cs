@@ -168,9 +168,10 @@ namespace BrisaVik.SDK.Web
             }
             else
             {
-                // Array form is a full snapshot. Items are appended to what the collection already
-                // holds; it is not cleared first. The next save is again a full snapshot.
+                // Array form is a full snapshot. It replaces what the collection already holds,
+                // such as items rebuilt from markup. The next save is again a full snapshot.
                 _saveAll = true;
+                List.Clear();
                 object[] savedState = (object[])state;
                 int savedStateLength = savedState.Length;
                 for (int i = 0; i < savedStateLength; i++)
@@ -189,7 +190,8 @@ namespace BrisaVik.SDK.Web
         public virtual object SaveViewState()
         {
             // Every item is marked dirty so its StateBag saves all entries rather than only
-            // changes. An empty collection saves null.
+            // changes. An empty collection saves an empty array, so loading it empties the
+            // collection too.
             if (_saveAll)
             {
                 object[] state = new object[this.Count];
@@ -200,11 +202,7 @@ namespace BrisaVik.SDK.Web
                     shtabpage.SetDirty();
                     state[i] = ((IStateManager)shtabpage).SaveViewState();
                 }
-                if (this.Count > 0)
-                {
-                    return state;
-                }
-                else { return null; }
+                return state;
             }
             else
             {

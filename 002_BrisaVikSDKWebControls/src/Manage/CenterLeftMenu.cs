@@ -106,8 +106,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             }
 
             // A full list means the collection's layout changed earlier, so later saves must stay
-            // full too. Saved indexes would no longer line up with freshly built items.
+            // full too. Saved indexes would no longer line up with freshly built items, so the
+            // saved list replaces them.
             _saveAll = true;
+            List.Clear();
             object[] saveState = (object[])state;
             int count = saveState.Length;
             for( int i = 0; i < count; i++ )
@@ -131,8 +133,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     field.SetDirty();
                     state[ i ] = ( (IStateManager)field ).SaveViewState();
                 }
-                // An empty collection saves null, which load ignores.
-                return ( Count > 0 ) ? state : null;
+                // An empty collection saves an empty list, so load empties the collection too.
+                return state;
             }
 
             // In the delta form, buttons 0, 1 and 2 with only 2 changed yield Pair([2], [state of

@@ -63,8 +63,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 			}
 			else
 			{
-				// Set so the next save again writes every item, keeping the full form.
+				// Set so the next save again writes every item, keeping the full form. The saved
+				// items replace those the collection holds, such as items rebuilt from markup.
 				_saveAll = true;
+				List.Clear();
 				object[] items = (object[])state;
 				for (int i = 0, n = items.Length; i < n; i++)
 				{
@@ -92,11 +94,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 					states[i] = ((IStateManager)item).SaveViewState();
 				}
 
-				// An empty collection saves null, which LoadViewState ignores.
-				if (this.Count > 0)
-					return states;
-				else
-					return null;
+				// An empty collection saves an empty array, so LoadViewState empties it too.
+				return states;
 			}
 			else
 			{

@@ -46,8 +46,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             }
             else
             {
-                // A full array means the list was rebuilt, so later saves stay full as well.
+                // A full array means the list was rebuilt, so later saves stay full as well, and
+                // its titles replace those the collection holds.
                 _saveAll = true;
+                List.Clear();
                 Object[] myState = (Object[])state;
                 for (int i = 0, iLen = myState.Length; i < iLen; i++)
                 {
@@ -72,8 +74,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     state[i] = ((IStateManager)item).SaveViewState();
                 }
 
-                // An empty list saves null, which loading ignores.
-                return Count > 0 ? state : null;
+                // An empty list saves an empty array, so loading empties the list too.
+                return state;
             }
             else
             {
