@@ -142,6 +142,16 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Empty(Texts(kind, emptied));
         }
 
+        [Theory, MemberData(nameof(Kinds))]
+        public void ItemReplacedThroughTheIndexerIsSaved(Kind kind)
+        {
+            IStateManager replaced = Markup(kind);
+            kind.Replace(replaced, 1, "n");
+            IStateManager after = Markup(kind);
+            after.LoadViewState(replaced.SaveViewState());
+            Assert.Equal(new[] { "a", "n", "c" }, Texts(kind, after));
+        }
+
         [Fact]
         public void UrlQueryCollectionFindsItemsByReference()
         {

@@ -26,7 +26,17 @@ namespace BrisaVik.SDK.Web
         public virtual ControlStateItemBase this[int index]
         {
             get { return ((ControlStateItemBase)List[index]); }
-            set { List[index] = value; }
+            set
+            {
+                List[index] = value;
+                if (_isTrackingViewState)
+                {
+                    // Like Insert: the new item is tracked, and a full snapshot is saved so the
+                    // replaced item does not come back.
+                    ((IStateManager)value).TrackViewState();
+                    _saveAll = true;
+                }
+            }
         }
 
 

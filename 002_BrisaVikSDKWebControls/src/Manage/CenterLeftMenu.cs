@@ -170,7 +170,16 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         public CenterLeftMenuButton this[ int index ]
         {
             get { return (CenterLeftMenuButton)List[ index ]; }
-            set { List[ index ] = value; }
+            set
+            {
+                List[ index ] = value;
+                if( _isTrackingViewState )
+                {
+                    // As with Insert, the new button is tracked and the full list is saved.
+                    ( (IStateManager)value ).TrackViewState();
+                    _saveAll = true;
+                }
+            }
         }
         public int Add( CenterLeftMenuButton item )
         {

@@ -142,7 +142,15 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 		public HeadItem this[int index]
 		{
 			get { return (HeadItem)List[index]; }
-			set { List[index] = value; }
+			set
+			{
+				List[index] = value;
+				if (_isTrackingViewState)
+				{
+					((IStateManager)value).TrackViewState();
+					_saveAll = true;
+				}
+			}
 		}
 
 		/// <summary>

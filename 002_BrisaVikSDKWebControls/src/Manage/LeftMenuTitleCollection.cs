@@ -111,7 +111,19 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             }
         }
 
-        public CenterLeftMenuTitle this[Int32 index] { get { return (CenterLeftMenuTitle)List[index]; } set { List[index] = value; } }
+        public CenterLeftMenuTitle this[Int32 index]
+        {
+            get { return (CenterLeftMenuTitle)List[index]; }
+            set
+            {
+                List[index] = value;
+                if (_isTrackingViewState)
+                {
+                    ((IStateManager)value).TrackViewState();
+                    _saveAll = true;
+                }
+            }
+        }
         public Int32 Add(CenterLeftMenuTitle item)
         {
             List.Add(item);
