@@ -75,6 +75,7 @@ namespace BrisaVik.SDK.Web.Tests
                 Assert.Equal("Center Left Menu", System.ComponentModel.TypeDescriptor
                     .GetProperties(typeof(BrisaVik.SDK.Web.Controls.Manage.Master))["CenterLeftMenuTitles"].Category);
                 Assert.Equal("NoSuchCategory", new SRCategoryAttribute("NoSuchCategory").Category);
+                Assert.Equal("Event", SRCategoryAttribute.Event.Category);
 
                 const string baseName = "BrisaVik.SDK.Web.ComponentModel.Design.CategoryLocalizableAttributeResource";
                 Assert.Equal("Session Event", new SRDescriptionAttribute("SessionEvent", baseName, typeof(SRCategoryAttribute)).Description);

@@ -278,7 +278,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 {
                     if (_event == null)
                     {
-                        _event = new SRCategoryAttribute("InactiveTabForeColorChanged");
+                        _event = new SRCategoryAttribute("Event");
                     }
                 }
                 return _event;
