@@ -80,6 +80,7 @@ namespace BrisaVik.SDK.Web.Tests
                 const string baseName = "BrisaVik.SDK.Web.ComponentModel.Design.CategoryLocalizableAttributeResource";
                 Assert.Equal("Session Event", new SRDescriptionAttribute("SessionEvent", baseName, typeof(SRCategoryAttribute)).Description);
                 Assert.Null(new SRDescriptionAttribute("NoSuchKey", baseName, typeof(SRCategoryAttribute)).Description);
+                Assert.Equal("Plain text", new SRDescriptionAttribute("Plain text").Description);
             }
             finally
             {

@@ -22,6 +22,11 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
 
         protected virtual string GetLocalizedString(string value)
         {
+            // Built from the description alone, there are no resources: the text is the description.
+            if (resourceManager == null)
+            {
+                return value;
+            }
             string result = null;
             // Same culture walk as SRCategoryAttribute: from the current culture up through its
             // parents, never reaching the invariant culture.
