@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using BrisaVik.SDK.Web.ComponentModel;
@@ -55,6 +56,8 @@ namespace BrisaVik.SDK.Web.Tests
             string name = ToolUtility.MakeFileName();
             Assert.Matches(new Regex("^[0-9]{16,17}$"), name);
             Assert.StartsWith(DateTime.Now.ToString("yyyyMMdd"), name);
+            string[] names = Enumerable.Range(0, 50).Select(i => ToolUtility.MakeFileName()).ToArray();
+            Assert.Equal(names.Length, names.Distinct().Count());
         }
 
         [Fact]

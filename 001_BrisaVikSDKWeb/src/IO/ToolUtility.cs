@@ -8,6 +8,9 @@ namespace BrisaVik.SDK.Web.IO
     /// </summary>
     public static class ToolUtility
     {
+        private static readonly object lockobj = new object();
+        private static DateTime lastTime = DateTime.MinValue;
+
         /// <summary>
         /// 生成一个唯一字符串，使用 年+月+日+时+分+秒+毫秒 组成。
         /// </summary>
@@ -16,6 +19,16 @@ namespace BrisaVik.SDK.Web.IO
         {
             ///年+月+日+时+分+秒
             DateTime dtm = System.DateTime.Now;
+            lock (lockobj)
+            {
+                // A call within the clock's resolution of the previous one takes the next
+                // millisecond, so no two calls return the same string.
+                if (dtm < lastTime.AddMilliseconds(1))
+                {
+                    dtm = lastTime.AddMilliseconds(1);
+                }
+                lastTime = dtm;
+            }
             int year = dtm.Year;
             int month = dtm.Month;
             int day = dtm.Day;
@@ -34,8 +47,7 @@ namespace BrisaVik.SDK.Web.IO
             string ssecond = (second < 10) ? "0" + second : second.ToString();
             string smillisecond = (millisecond < 10) ? "0" + millisecond : millisecond.ToString();
 
-            // With a four-digit year the result is 16 or 17 characters long. Two calls in the same
-            // millisecond return the same string.
+            // With a four-digit year the result is 16 or 17 characters long.
             return syear + smonth + sday + shour + sminute + ssecond + smillisecond;
         }
         /// <summary>
