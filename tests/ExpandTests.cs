@@ -71,8 +71,8 @@ namespace BrisaVik.SDK.Web.Tests
         [Fact]
         public void CategoryAndDescriptionAreLookedUpInTheirResources()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             try
             {
                 Assert.Equal("Center Left Menu", System.ComponentModel.TypeDescriptor
@@ -82,12 +82,12 @@ namespace BrisaVik.SDK.Web.Tests
 
                 const string baseName = "BrisaVik.SDK.Web.ComponentModel.Design.CategoryLocalizableAttributeResource";
                 Assert.Equal("Session Event", new SRDescriptionAttribute("SessionEvent", baseName, typeof(SRCategoryAttribute)).Description);
-                Assert.Null(new SRDescriptionAttribute("NoSuchKey", baseName, typeof(SRCategoryAttribute)).Description);
+                Assert.Equal("NoSuchKey", new SRDescriptionAttribute("NoSuchKey", baseName, typeof(SRCategoryAttribute)).Description);
                 Assert.Equal("Plain text", new SRDescriptionAttribute("Plain text").Description);
             }
             finally
             {
-                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = culture;
             }
         }
     }

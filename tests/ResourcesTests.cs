@@ -15,16 +15,16 @@ namespace BrisaVik.SDK.Web.Tests
         [Fact]
         public void DescriptionsComeFromPropertiesResources()
         {
-            CultureInfo old = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
+            CultureInfo old = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CN");
             try
             {
                 Assert.Equal("Src", TypeDescriptor.GetProperties(typeof(ImageView))["Src"].Description);
-                Assert.Null(new SRDescriptionAttribute("NoSuchKey", "BrisaVik.SDK.Web.Controls.Properties.Resources", typeof(ImageView)).Description);
+                Assert.Equal("NoSuchKey", new SRDescriptionAttribute("NoSuchKey", "BrisaVik.SDK.Web.Controls.Properties.Resources", typeof(ImageView)).Description);
             }
             finally
             {
-                Thread.CurrentThread.CurrentCulture = old;
+                Thread.CurrentThread.CurrentUICulture = old;
             }
         }
 

@@ -66,9 +66,9 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             }
             string result = null;
 
-            // Walks from the current culture through its parents and stops before the invariant
+            // Walks from the current UI culture through its parents and stops before the invariant
             // culture, e.g. zh-CN then zh. Under the invariant culture no lookup runs at all.
-            for (CultureInfo current = CultureInfo.CurrentCulture; (result == null) && !current.Equals(CultureInfo.InvariantCulture); current = current.Parent)
+            for (CultureInfo current = CultureInfo.CurrentUICulture; (result == null) && !current.Equals(CultureInfo.InvariantCulture); current = current.Parent)
             {
                 // A resource entry that is not a string throws InvalidCastException on this cast.
                 result = (string)resourceManager.GetObject(value, current);

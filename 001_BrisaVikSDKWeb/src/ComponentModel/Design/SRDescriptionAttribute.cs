@@ -28,14 +28,14 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 return value;
             }
             string result = null;
-            // Same culture walk as SRCategoryAttribute: from the current culture up through its
+            // Same culture walk as SRCategoryAttribute: from the current UI culture up through its
             // parents, never reaching the invariant culture.
-            for (CultureInfo culture = CultureInfo.CurrentCulture; (result == null) && !culture.Equals(CultureInfo.InvariantCulture); culture = culture.Parent)
+            for (CultureInfo culture = CultureInfo.CurrentUICulture; (result == null) && !culture.Equals(CultureInfo.InvariantCulture); culture = culture.Parent)
             {
                 result = (string)resourceManager.GetObject(value, culture);
             }
-            // Null when no culture has the key; there is no fallback to DescriptionValue here.
-            return result;
+            // When no culture has the key, the description text itself is shown.
+            return result ?? value;
         }
         private ResourceManager resourceManager;
 
