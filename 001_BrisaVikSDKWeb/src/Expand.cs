@@ -45,10 +45,10 @@ namespace BrisaVik.SDK.Web
         {
             // Each pair first tags an already escaped entity with an x, then escapes the raw
             // character, so the order matters; "a<b" becomes "a&lt;b".
-            html = html.Replace("&quot;", "&quotx;");
-            html = html.Replace("\"", "&quot;");
             html = html.Replace("&amp;", "&ampx;");
             html = html.Replace("&", "&amp;");
+            html = html.Replace("&quot;", "&quotx;");
+            html = html.Replace("\"", "&quot;");
             html = html.Replace("&lt;", "&ltx;");
             html = html.Replace("<", "&lt;");
             html = html.Replace("&gt;", "&gtx;");
@@ -67,10 +67,10 @@ namespace BrisaVik.SDK.Web
             html = html.Replace("&gtx;", "&gt;");
             html = html.Replace("&lt;", "<");
             html = html.Replace("&ltx;", "&lt;");
-            html = html.Replace("&amp;", "&");
-            html = html.Replace("&ampx;", "&amp;");
             html = html.Replace("&quot;", "\"");
             html = html.Replace("&quotx;", "&quot;");
+            html = html.Replace("&amp;", "&");
+            html = html.Replace("&ampx;", "&amp;");
             return html;
         }
     }

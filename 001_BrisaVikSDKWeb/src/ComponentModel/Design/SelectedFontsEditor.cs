@@ -83,11 +83,11 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                         }
                         num++;
                     }
-                    // Only a literal trailing "|" is trimmed, whatever separator is configured.
-                    // For example, ["A",""] gives "A|" and then "A".
-                    if (str.EndsWith("|"))
+                    // A trailing separator is trimmed. For example, with "|", ["A",""] gives "A|"
+                    // and then "A".
+                    if (str.EndsWith(settings.separator))
                     {
-                        str = str.Remove(str.Length - 1, 1);
+                        str = str.Remove(str.Length - settings.separator.Length, settings.separator.Length);
                     }
                     return str;
 

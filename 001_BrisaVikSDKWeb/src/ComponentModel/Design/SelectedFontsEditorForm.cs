@@ -168,9 +168,12 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
         private void FontsEditroForm_Load(object sender, System.EventArgs e)//窗体载入事件
         {
             // The pool starts with every installed family, including fonts already used in List.
-            foreach (FontFamily item in new InstalledFontCollection().Families)
+            using (InstalledFontCollection fonts = new InstalledFontCollection())
             {
-                this.FontList.Items.Add(item.Name);
+                foreach (FontFamily item in fonts.Families)
+                {
+                    this.FontList.Items.Add(item.Name);
+                }
             }
         }
 
