@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using BrisaVik.SDK.Web.ComponentModel;
@@ -55,6 +56,8 @@ namespace BrisaVik.SDK.Web.Tests
             string name = ToolUtility.MakeFileName();
             Assert.Matches(new Regex("^[0-9]{16,17}$"), name);
             Assert.StartsWith(DateTime.Now.ToString("yyyyMMdd"), name);
+            string[] names = Enumerable.Range(0, 50).Select(i => ToolUtility.MakeFileName()).ToArray();
+            Assert.Equal(names.Length, names.Distinct().Count());
         }
 
         [Fact]
@@ -68,21 +71,23 @@ namespace BrisaVik.SDK.Web.Tests
         [Fact]
         public void CategoryAndDescriptionAreLookedUpInTheirResources()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             try
             {
                 Assert.Equal("Center Left Menu", System.ComponentModel.TypeDescriptor
                     .GetProperties(typeof(BrisaVik.SDK.Web.Controls.Manage.Master))["CenterLeftMenuTitles"].Category);
                 Assert.Equal("NoSuchCategory", new SRCategoryAttribute("NoSuchCategory").Category);
+                Assert.Equal("Event", SRCategoryAttribute.Event.Category);
 
                 const string baseName = "BrisaVik.SDK.Web.ComponentModel.Design.CategoryLocalizableAttributeResource";
                 Assert.Equal("Session Event", new SRDescriptionAttribute("SessionEvent", baseName, typeof(SRCategoryAttribute)).Description);
-                Assert.Null(new SRDescriptionAttribute("NoSuchKey", baseName, typeof(SRCategoryAttribute)).Description);
+                Assert.Equal("NoSuchKey", new SRDescriptionAttribute("NoSuchKey", baseName, typeof(SRCategoryAttribute)).Description);
+                Assert.Equal("Plain text", new SRDescriptionAttribute("Plain text").Description);
             }
             finally
             {
-                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = culture;
             }
         }
     }

@@ -22,15 +22,20 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
 
         protected virtual string GetLocalizedString(string value)
         {
+            // Built from the description alone, there are no resources: the text is the description.
+            if (resourceManager == null)
+            {
+                return value;
+            }
             string result = null;
-            // Same culture walk as SRCategoryAttribute: from the current culture up through its
+            // Same culture walk as SRCategoryAttribute: from the current UI culture up through its
             // parents, never reaching the invariant culture.
-            for (CultureInfo culture = CultureInfo.CurrentCulture; (result == null) && !culture.Equals(CultureInfo.InvariantCulture); culture = culture.Parent)
+            for (CultureInfo culture = CultureInfo.CurrentUICulture; (result == null) && !culture.Equals(CultureInfo.InvariantCulture); culture = culture.Parent)
             {
                 result = (string)resourceManager.GetObject(value, culture);
             }
-            // Null when no culture has the key; there is no fallback to DescriptionValue here.
-            return result;
+            // When no culture has the key, the description text itself is shown.
+            return result ?? value;
         }
         private ResourceManager resourceManager;
 
