@@ -45,6 +45,26 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("ControlsAscx"));
         }
 
+        [Theory, InlineData("Title&5"), InlineData("Button&5")]
+        public void StandaloneCenterLeftMenuIgnoresAClickWhoseTitleOrButtonIsGone(string argument)
+        {
+            var client = new HostClient(_host);
+            client.Get("Controls.aspx");
+            Delta delta = client.Async("MenuPanel", "CenterLeftMenu1", argument);
+            Assert.Null(delta.Of("error", "500"));
+            Assert.DoesNotContain("CenterLeftMenu Command", delta.Panel("StatusPanel"));
+        }
+
+        [Fact]
+        public void StandaloneCenterLeftMenuLoadsItsUserControlOnAFullPostBack()
+        {
+            var client = new HostClient(_host);
+            client.Get("Controls.aspx");
+            string html = client.PostBack("CenterLeftMenu1", "Button&1");
+            Assert.Contains("Users.ascx:", html);
+            Assert.Contains("CenterLeftMenu Command: Users", html);
+        }
+
         [Fact]
         public void HeadBindsRowsAndCenterLeftMenuBindsThroughDataSourceID()
         {

@@ -69,8 +69,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                         }
                     }
                     // The clicked title has already been toggled. !expandedValue is the state it
-                    // has now, and expandedValue is the state it had before the click.
-                    this.OnAction(new CenterLeftMenuActionEventArgs(expanded, !expandedValue, expandedValue, expanded.CommandName, expanded.CommandArgument));
+                    // has now, and expandedValue is the state it had before the click. An index
+                    // that matches no title raises no Action.
+                    if (expanded != null) {
+                        this.OnAction(new CenterLeftMenuActionEventArgs(expanded, !expandedValue, expandedValue, expanded.CommandName, expanded.CommandArgument));
+                    }
                     return;
 
                 case "Button":
@@ -102,14 +105,16 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             object se = this.Parent.FindControl(this.AutomaticLoadControlID);
                             if (se is IUpdateAscx) {
                                 ((IUpdateAscx)se).UpdateAscx(ascAutomaticLoadControlable.Ascx);
-                                // ScriptManager.GetCurrent returns null when the page has no
-                                // ScriptManager. This line therefore needs one on the page
-                                // whenever a swap happens.
-                                ScriptManager.GetCurrent(this.Page).RegisterDataItem(this, "UpdateComplete");
+                                // The data item is sent only in an async postback; a page without
+                                // a ScriptManager, or a full postback, swaps without it.
+                                ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
+                                if ((scriptManager != null) && scriptManager.IsInAsyncPostBack) {
+                                    scriptManager.RegisterDataItem(this, "UpdateComplete");
+                                }
                             }
                         }
+                        this.OnCommand(new CenterLeftMenuCommandEventArgs(selected, selected.CommandName, selected.CommandArgument));
                     }
-                    this.OnCommand(new CenterLeftMenuCommandEventArgs(selected, selected.CommandName, selected.CommandArgument));
                     break;
             }
         }
