@@ -26,8 +26,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 
 			// The flag blocks nested handling while this handler sets IsSelected on other buttons.
 			// If those assignments raise change events of their own, those events do not start a
-			// second clearing pass.
-			if (!_isComponentChanged)
+			// second clearing pass. Every button designer hears every change: only the changed
+			// button's designer acts, and a change without a member names no property.
+			if (!_isComponentChanged && ce.Component == _LeftMenuButton && ce.Member != null)
 			{
 				switch (ce.Member.Name)
 				{

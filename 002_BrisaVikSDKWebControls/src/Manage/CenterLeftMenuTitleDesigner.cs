@@ -34,10 +34,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             base.OnComponentChanged(sender, ce);
             //如果组件没有发生改变
-            if (!_isComponentChanged)
+            if (!_isComponentChanged && ce.Component == _leftMenuTitle && ce.Member != null)
             {
                 // Only IsExpanded changes are acted on; the flag guards against re-entry while
-                // sibling titles are being changed below.
+                // sibling titles are being changed below. Every title designer hears every change:
+                // only the changed title's designer acts, and a change without a member names no
+                // property.
                 switch (ce.Member.Name)
                 {
                     case "IsExpanded":
@@ -46,15 +48,16 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                         //当菜单列表是单一模式时 将其他列表设置为非展开状态
                         if (_leftMenuTitle.Parent is CenterLeftMenu && !((CenterLeftMenu)_leftMenuTitle.Parent).MultiLine)
                         {
-                            bool _isEx = false; //是否已有一个区块展开
+                            bool _isEx = _leftMenuTitle.IsExpanded; //是否已有一个区块展开
 
-                            // The first expanded title in Titles order is kept and every later one
-                            // is collapsed, so the title just expanded can itself be collapsed if
-                            // an earlier one is open.
+                            // The title just expanded is kept and every other one is collapsed.
+                            // When it was collapsed, the first expanded title in Titles order is
+                            // kept instead.
                             foreach (CenterLeftMenuTitle title in ((CenterLeftMenu)_leftMenuTitle.Parent).Titles)
                             {
-                                //如果当前标题展开并且没有区块已展开状态
-                                if (title.IsExpanded && !_isEx)
+                                // An expanded title stays open if it is the changed title or no
+                                // title is kept yet.
+                                if (title.IsExpanded && (title == _leftMenuTitle || !_isEx))
                                 {
                                     _isEx = true;
                                 }
