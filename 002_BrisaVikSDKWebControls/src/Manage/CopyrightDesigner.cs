@@ -31,6 +31,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         }
 
         public override string GetDesignTimeHtml() {
+            // The preview styles go on the component itself, so its own style is put back after
+            // rendering; otherwise saving the page would write them into the markup.
+            string style = this._Copyright.Style.Value;
             try {
                 base.CreateChildControls();
 
@@ -53,6 +56,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                 return sw.ToString();
             } catch (Exception ex) {
                 return ex.ToString();
+            } finally {
+                this._Copyright.Style.Value = style;
             }
         }
     }
