@@ -62,11 +62,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             {
                 if (!properties.Contains(Items))
                 {
-                    // The property is declared on the designer type and marked DesignOnly, so it
-                    // exists only in the design-time property grid.
+                    // The property is the control's own Items, so the grid reads and edits the
+                    // control's collection and the page keeps it.
                     PropertyDescriptor items = TypeDescriptor.CreateProperty(
-                        typeof(HeadDesigner), Items, typeof(HeadItemCollection),
-                        new Attribute[] { new DesignOnlyAttribute(true) });
+                        typeof(Head), Items, typeof(HeadItemCollection));
 
                     properties.Add(Items, items);
                 }
