@@ -29,6 +29,18 @@ namespace BrisaVik.SDK.Web.Tests
             return Regex.Match(html, "<td id=\"" + id + "\".*?</td>").Value;
         }
 
+        private static string Frame(string html, string id)
+        {
+            return Regex.Match(html, "<div id=\"" + id + "\".*?\n</div>", RegexOptions.Singleline).Value;
+        }
+
+        /// <summary>An ImageView frame's pieces as "WxH@top,left".</summary>
+        private static string Pieces(string frame)
+        {
+            return String.Join(" ", Regex.Matches(frame, "<div style=\"width:(-?\\d+)px;height:(-?\\d+)px;[^\"]*top:(-?\\d+)px;left:(-?\\d+)px;")
+                .Cast<Match>().Select(m => m.Groups[1] + "x" + m.Groups[2] + "@" + m.Groups[3] + "," + m.Groups[4]));
+        }
+
         [Fact]
         public void StandaloneHeadAndCenterLeftMenuLoadIntoCenterRight()
         {
@@ -74,13 +86,16 @@ namespace BrisaVik.SDK.Web.Tests
         public void ImageViewSizesItsFrameAndFlashImageViewPassesTheBoundRows()
         {
             string html = new HostClient(_host).Get("Controls.aspx");
-            string frame = Regex.Match(html, "<div id=\"ImageView1\".*?\n</div>", RegexOptions.Singleline).Value;
-            string pieces = String.Join(" ", Regex.Matches(frame, "<div style=\"width:(\\d+)px;height:(\\d+)px;[^\"]*top:(-?\\d+)px;left:(\\d+)px;")
-                .Cast<Match>().Select(m => m.Groups[1] + "x" + m.Groups[2] + "@" + m.Groups[3] + "," + m.Groups[4]));
-            Assert.Equal("10x10@0,0 100x10@-10,10 10x10@-20,110 10x60@-20,0 100x60@-80,10 10x60@-140,110 10x10@-140,0 10x10@-150,110 100x10@-160,10", pieces);
+            string frame = Frame(html, "ImageView1");
+            const string pieces = "10x10@0,0 100x10@-10,10 10x10@-20,110 10x60@-20,0 100x60@-80,10 10x60@-140,110 10x10@-140,0 10x10@-150,110 100x10@-160,10";
+            Assert.Equal(pieces, Pieces(frame));
             Assert.Contains("<img src=\"Images/photo.png\" id=\"ImageView1_Image\" style=\"width:100px;height:60px;\" title=\"A photo\" />", frame);
             string flashVars = WebUtility.HtmlDecode(Regex.Match(html, "name='FlashVars' value='([^']*)'").Groups[1].Value);
             Assert.Equal("pics=/Images/photo.png|/Images/photo.png&links=Default.aspx|Controls.aspx&texts=First|Second&borderwidth=320&borderheight=220&textheight=20", flashVars);
+            // Declared without a size, the frame takes the default 120x80.
+            frame = Frame(new HostClient(_host).Get("t/Bound.aspx"), "ImageView1");
+            Assert.StartsWith("<div id=\"ImageView1\" style=\"height:80px;width:120px;\">", frame);
+            Assert.Equal(pieces, Pieces(frame));
         }
 
         [Fact]

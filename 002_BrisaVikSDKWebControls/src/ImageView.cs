@@ -45,6 +45,15 @@ namespace BrisaVik.SDK.Web.Controls
         //是否为IE6浏览器
         private bool isIE6;
         /// <summary>
+        /// Runs the size setters once, so a control declared without a width or height takes their
+        /// defaults, 120x80, instead of an empty size.
+        /// </summary>
+        public ImageView()
+        {
+            this.Width = Unit.Empty;
+            this.Height = Unit.Empty;
+        }
+        /// <summary>
         /// Gets the HTML tag to create the control
         /// </summary>
         protected override HtmlTextWriterTag TagKey

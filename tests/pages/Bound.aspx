@@ -1,5 +1,6 @@
 <%@ Page Language="C#" %>
-<%-- Test page: a Head bound to rows and a CenterLeftMenu bound through DataSourceID. --%>
+<%-- Test page: a Head bound to rows, a CenterLeftMenu bound through DataSourceID, and an ImageView
+     declared without a size. --%>
 <script runat="server">
     public class Row
     {
@@ -43,6 +44,7 @@
         <asp:ObjectDataSource ID="MenuSource" runat="server" SelectMethod="Select" />
         <bvm:CenterLeftMenu ID="CenterLeftMenu1" runat="server" DataSourceID="MenuSource"
             DataParentField="ParentId" DataPrimaryKeyField="Id" DataTextField="Text" />
+        <bv:ImageView ID="ImageView1" runat="server" />
     </form>
 </body>
 </html>
