@@ -3,7 +3,6 @@
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
-        // FlashImageView keeps no rows between requests: bind it on each one.
         FlashImageView1.DataSource = new[] {
             new { Image = "Images/photo.png", Text = "First", Url = "Default.aspx" },
             new { Image = "Images/photo.png", Text = "Second", Url = "Controls.aspx" },

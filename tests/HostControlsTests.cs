@@ -41,6 +41,13 @@ namespace BrisaVik.SDK.Web.Tests
                 .Cast<Match>().Select(m => m.Groups[1] + "x" + m.Groups[2] + "@" + m.Groups[3] + "," + m.Groups[4]));
         }
 
+        /// <summary>The FlashVars parameters, each value URL-decoded as the player does.</summary>
+        private static string[] FlashVars(string html)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(html, "name='FlashVars' value='([^']*)'").Groups[1].Value).Split('&')
+                .Select(p => p.Substring(0, p.IndexOf('=') + 1) + Uri.UnescapeDataString(p.Substring(p.IndexOf('=') + 1))).ToArray();
+        }
+
         [Fact]
         public void StandaloneHeadAndCenterLeftMenuLoadIntoCenterRight()
         {
@@ -90,12 +97,20 @@ namespace BrisaVik.SDK.Web.Tests
             const string pieces = "10x10@0,0 100x10@-10,10 10x10@-20,110 10x60@-20,0 100x60@-80,10 10x60@-140,110 10x10@-140,0 10x10@-150,110 100x10@-160,10";
             Assert.Equal(pieces, Pieces(frame));
             Assert.Contains("<img src=\"Images/photo.png\" id=\"ImageView1_Image\" style=\"width:100px;height:60px;\" title=\"A photo\" />", frame);
-            string flashVars = WebUtility.HtmlDecode(Regex.Match(html, "name='FlashVars' value='([^']*)'").Groups[1].Value);
-            Assert.Equal("pics=/Images/photo.png|/Images/photo.png&links=Default.aspx|Controls.aspx&texts=First|Second&borderwidth=320&borderheight=220&textheight=20", flashVars);
+            Assert.Equal(new[] { "pics=/Images/photo.png|/Images/photo.png", "links=Default.aspx|Controls.aspx", "texts=First|Second", "borderwidth=320", "borderheight=220", "textheight=20" }, FlashVars(html));
             // Declared without a size, the frame takes the default 120x80.
             frame = Frame(new HostClient(_host).Get("t/Bound.aspx"), "ImageView1");
             Assert.StartsWith("<div id=\"ImageView1\" style=\"height:80px;width:120px;\">", frame);
             Assert.Equal(pieces, Pieces(frame));
+        }
+
+        [Fact]
+        public void FlashImageViewKeepsOneEncodedEntryPerRowAcrossBindingsAndPostBacks()
+        {
+            var client = new HostClient(_host);
+            // Bound twice on the first request, not bound on the postback.
+            foreach (string html in new[] { client.Get("t/Bound.aspx"), client.PostBack("") })
+                Assert.Equal(new[] { "pics=/a.png|/b.png", "links=|Default.aspx?x=1&y=2", "texts=|Tom & Jerry" }, FlashVars(html).Take(3));
         }
 
         [Fact]

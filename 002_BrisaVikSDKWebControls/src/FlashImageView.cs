@@ -39,11 +39,24 @@ namespace BrisaVik.SDK.Web.Controls
         /// <summary>
         /// Each list holds one entry per bound row, in row order. Two rows with images "a.jpg" and
         /// "b.jpg" give "/a.jpg|/b.jpg". A null value adds an empty entry, so positions stay
-        /// aligned across the three lists.
+        /// aligned across the three lists. They are kept in view state, so a postback that does
+        /// not bind again still shows the rows.
         /// </summary>
-        private string dataImages = string.Empty;   //绑定中的图片集合
-        private string dataTexts = string.Empty;    //绑定中的文字集合
-        private string dataUrls = string.Empty;     //绑定中的链接集合
+        private string dataImages   //绑定中的图片集合
+        {
+            get { return ViewState["DataImages"] == null ? string.Empty : (string)ViewState["DataImages"]; }
+            set { ViewState["DataImages"] = value; }
+        }
+        private string dataTexts    //绑定中的文字集合
+        {
+            get { return ViewState["DataTexts"] == null ? string.Empty : (string)ViewState["DataTexts"]; }
+            set { ViewState["DataTexts"] = value; }
+        }
+        private string dataUrls     //绑定中的链接集合
+        {
+            get { return ViewState["DataUrls"] == null ? string.Empty : (string)ViewState["DataUrls"]; }
+            set { ViewState["DataUrls"] = value; }
+        }
 
         #endregion
 
@@ -343,16 +356,18 @@ namespace BrisaVik.SDK.Web.Controls
 
 
         /// <summary>
-        /// Each list is collected only when its field name is set; an unset field leaves that list
-        /// empty.
+        /// Each binding replaces the lists. Each list is collected only when its field name is set;
+        /// an unset field leaves that list empty.
         /// </summary>
         protected override void PerformDataBinding(IEnumerable data)
         {
+            dataImages = dataTexts = dataUrls = string.Empty;
             if (data != null)
             {
                 string T_dataImageField = DataImageField;
                 string T_dataTextField = DataTextField;
                 string T_dataUrlField = DataUrlField;
+                bool T_firstRow = true;
 
                 foreach (object dt in data)
                 {
@@ -369,7 +384,7 @@ namespace BrisaVik.SDK.Web.Controls
                     }
                     if (!string.IsNullOrEmpty(T_dataTextField))
                     {
-                        if (dataTexts == string.Empty)
+                        if (T_firstRow)
                         {
                             dataTexts += DataBinder.GetPropertyValue(dt, T_dataTextField, null);
                         }
@@ -380,7 +395,7 @@ namespace BrisaVik.SDK.Web.Controls
                     }
                     if (!string.IsNullOrEmpty(T_dataUrlField))
                     {
-                        if (dataUrls == string.Empty)
+                        if (T_firstRow)
                         {
                             // UrlPrefix goes on every link but never on images. With prefix
                             // "/site/" and value "a.aspx" the entry is "/site/a.aspx".
@@ -391,6 +406,7 @@ namespace BrisaVik.SDK.Web.Controls
                             dataUrls += @"|" + UrlPrefix + DataBinder.GetPropertyValue(dt, T_dataUrlField, null);
                         }
                     }
+                    T_firstRow = false;
                 }
 
                 // Backslashes are only normalised in the image list, e.g. "img\1.jpg" becomes
@@ -488,10 +504,11 @@ namespace BrisaVik.SDK.Web.Controls
                 strFlashHtml += @"<param name='menu' value='false'>";
                 strFlashHtml += @"<param name=wmode value='opaque'>";
                 // The player area excludes the caption strip. A 232px-high container with
-                // TextHeight 20 gives borderheight=212 and textheight=20.
-                string flashVars = "pics=" + dataImages
-                    + "&links=" + dataUrls
-                    + "&texts=" + dataTexts
+                // TextHeight 20 gives borderheight=212 and textheight=20. The lists are URL-encoded,
+                // so an ampersand or equals sign in a value stays inside that value.
+                string flashVars = "pics=" + Uri.EscapeDataString(dataImages)
+                    + "&links=" + Uri.EscapeDataString(dataUrls)
+                    + "&texts=" + Uri.EscapeDataString(dataTexts)
                     + "&borderwidth=" + ContentContainer.Width.Value
                     + "&borderheight=" + (ContentContainer.Height.Value - TextHeight.Value)
                     + "&textheight=" + TextHeight.Value;

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" %>
-<%-- Test page: a Head bound to rows, a CenterLeftMenu bound through DataSourceID, and an ImageView
-     declared without a size. --%>
+<%-- Test page: a Head bound to rows, a CenterLeftMenu bound through DataSourceID, a FlashImageView
+     bound on the first request only, and an ImageView declared without a size. --%>
 <script runat="server">
     public class Row
     {
@@ -31,6 +31,13 @@
         {
             Head1.DataSource = Row.Select();
             Head1.DataBind();
+            // Bound twice, as after a change of its data; the first row has no text and no link.
+            FlashImageView1.DataSource = new[] {
+                new { Image = "a.png", Text = (string)null, Url = (string)null },
+                new { Image = "b.png", Text = "Tom & Jerry", Url = "Default.aspx?x=1&y=2" },
+            };
+            FlashImageView1.DataBind();
+            FlashImageView1.DataBind();
         }
     }
 </script>
@@ -44,6 +51,7 @@
         <asp:ObjectDataSource ID="MenuSource" runat="server" SelectMethod="Select" />
         <bvm:CenterLeftMenu ID="CenterLeftMenu1" runat="server" DataSourceID="MenuSource"
             DataParentField="ParentId" DataPrimaryKeyField="Id" DataTextField="Text" />
+        <bv:FlashImageView ID="FlashImageView1" runat="server" DataImageField="Image" DataTextField="Text" DataUrlField="Url" />
         <bv:ImageView ID="ImageView1" runat="server" />
     </form>
 </body>
