@@ -209,7 +209,7 @@ namespace BrisaVik.SDK.Web.Controls
                                 // Content is pulled up by the full control height, giving top
                                 // -150px.
                                 imageViewControl.Content.Style["top"] = "-" + height.ToString() + "px";
-                                imageViewControl.Content.Style["left"] = "10px";
+                                imageViewControl.Content.Style["left"] = borderWidth.ToString() + "px";
                                 // Right gets top -(130*2 + 10*2) = -280px and left 200 - 10 =
                                 // 190px.
                                 imageViewControl.Right.Style["top"] = "-" + (contentHeight * 2 + borderWidth * 2).ToString() + "px";
@@ -220,7 +220,7 @@ namespace BrisaVik.SDK.Web.Controls
                                 imageViewControl.LeftBottom.Style["left"] = "0px";
                                 // Bottom gets top -(130*2 + 10*4) = -300px.
                                 imageViewControl.Bottom.Style["top"] = "-" + (contentHeight * 2 + borderWidth * 4).ToString() + "px";
-                                imageViewControl.Bottom.Style["left"] = "10px";
+                                imageViewControl.Bottom.Style["left"] = borderWidth.ToString() + "px";
                                 // RightBottom gets top -(130*2 + 10*3) = -290px and left 190px.
                                 imageViewControl.RightBottom.Style["top"] = "-" + (contentHeight * 2 + borderWidth * 3).ToString() + "px";
                                 imageViewControl.RightBottom.Style["left"] = (contentWidth + borderWidth).ToString() + "px";
