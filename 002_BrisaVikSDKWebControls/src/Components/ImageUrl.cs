@@ -93,14 +93,16 @@ namespace BrisaVik.SDK.Web.Controls.Components
 
         [System.ComponentModel.Localizable(true)]
         [System.ComponentModel.Description("返回或設置 img 元素的 CSS 級聯樣式表的類(Class)")]
-        [System.ComponentModel.DefaultValue("")]
+        [System.ComponentModel.DefaultValue(" rel_clickexpand")]
         [System.ComponentModel.DesignOnly(true)] 
         public string ImageCssClass
         {
-            set { _ImageCssClass = value; }
+            // A value read back already ends with the suffix; it is taken off, so copying the
+            // value back through the setter does not add it again.
+            set { _ImageCssClass = value != null && value.EndsWith(" rel_clickexpand") ? value.Substring(0, value.Length - " rel_clickexpand".Length) : value; }
             // The suffix is always appended, so the value read differs from the value set. For
             // example, setting "thumb" reads back "thumb rel_clickexpand", and null reads "
-            // rel_clickexpand". Copying the value back through the setter adds the suffix again.
+            // rel_clickexpand".
             get { return _ImageCssClass + " rel_clickexpand"; ; }
         }
 
