@@ -75,13 +75,16 @@ namespace BrisaVik.SDK.Web.Tests
         }
 
         [Fact]
-        public void StandaloneCenterLeftMenuLoadsItsUserControlOnAFullPostBack()
+        public void StandaloneHeadAndCenterLeftMenuLoadTheirUserControlOnAFullPostBack()
         {
             var client = new HostClient(_host);
             client.Get("Controls.aspx");
             string html = client.PostBack("CenterLeftMenu1", "Button&1");
             Assert.Contains("Users.ascx:", html);
             Assert.Contains("CenterLeftMenu Command: Users", html);
+            html = client.PostBack("Head1$ctl01$LinkButton");
+            Assert.Contains("Reports.ascx:", html);
+            Assert.Contains("Head Expansion: reports", html);
         }
 
         [Fact]

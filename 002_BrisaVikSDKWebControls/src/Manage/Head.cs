@@ -204,9 +204,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     if (informer is IUpdateAscx)
                     {
                         ((IUpdateAscx) informer).UpdateAscx(parent.Ascx);
-                        // ScriptManager.GetCurrent returns null when the page has no
-                        // ScriptManager, so this branch requires one on the page.
-                        ScriptManager.GetCurrent(this.Page).RegisterDataItem(this, "UpdateComplete");
+                        // The data item is sent only in an async postback; a page without a
+                        // ScriptManager, or a full postback, swaps without it.
+                        ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
+                        if ((scriptManager != null) && scriptManager.IsInAsyncPostBack)
+                        {
+                            scriptManager.RegisterDataItem(this, "UpdateComplete");
+                        }
                     }
                 }
                 // Expansion is raised for every non-logout command, whether or not a control was
