@@ -126,5 +126,24 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.False(CookiePermission.Demand(new CookiePermissionAttribute { DemandEnvironmentPermissions = true }));
             Assert.True(CookiePermission.Demand(false));
         }
+
+        [Fact]
+        public void CookiePermissionHoldsEachRequestsOwnSignIn()
+        {
+            GSC signedIn = new GSC { LoginStatus = true };
+            try
+            {
+                System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://localhost/", ""), new System.Web.HttpResponse(System.IO.TextWriter.Null));
+                Assert.True(CookiePermission.Demand(signedIn));
+                Assert.True(CookiePermission.Demand(true));
+                // Another visitor's request, on which no signed-in page was checked.
+                System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://localhost/", ""), new System.Web.HttpResponse(System.IO.TextWriter.Null));
+                Assert.False(CookiePermission.Demand(true));
+            }
+            finally
+            {
+                System.Web.HttpContext.Current = null;
+            }
+        }
     }
 }

@@ -6,9 +6,15 @@ namespace BrisaVik.SDK.Web.Controls
     public static class CookiePermission
     {
         /// <summary>
-        /// Static, so there is one value for the whole application domain, not one per page or
-        /// request. It is false until Demand(Page) sets it, and after that it holds the login
-        /// status of the last GSC page checked.
+        /// Inside a request the login status of the GSC page checked is kept in that request's
+        /// HttpContext.Items under this key, so one user's sign-in never reaches another request.
+        /// </summary>
+        private static readonly object m_DemandEnvironmentPermissionsKey = new object();
+
+        /// <summary>
+        /// Outside any request (no HttpContext) the status is kept here. It is false until
+        /// Demand(Page) sets it, and after that it holds the login status of the last GSC page
+        /// checked.
         /// </summary>
         private static bool m_DemandEnvironmentPermissions;
 
@@ -35,7 +41,8 @@ namespace BrisaVik.SDK.Web.Controls
                     return true;
 
                 //請求環境權限驗證
-                if (m_DemandEnvironmentPermissions)
+                System.Web.HttpContext context = System.Web.HttpContext.Current;
+                if (context == null ? m_DemandEnvironmentPermissions : true.Equals(context.Items[m_DemandEnvironmentPermissionsKey]))
                     return true;
                 //失敗
                 return false;
@@ -52,7 +59,11 @@ namespace BrisaVik.SDK.Web.Controls
             // unchanged.
             if (oHosting is BrisaVik.Game.GSC)
             {
-                m_DemandEnvironmentPermissions = ((BrisaVik.Game.GSC)oHosting).LoginStatus;
+                System.Web.HttpContext context = System.Web.HttpContext.Current;
+                if (context == null)
+                    m_DemandEnvironmentPermissions = ((BrisaVik.Game.GSC)oHosting).LoginStatus;
+                else
+                    context.Items[m_DemandEnvironmentPermissionsKey] = ((BrisaVik.Game.GSC)oHosting).LoginStatus;
                 // True only means the host type was recognised, not that the user is logged in.
                 // The login result is read later through Demand(bool).
                 return true;
