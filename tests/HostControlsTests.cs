@@ -46,6 +46,21 @@ namespace BrisaVik.SDK.Web.Tests
         }
 
         [Fact]
+        public void CenterRightKeepsAPersistentCookieOfAUserControlPath()
+        {
+            var client = new HostClient(_host);
+            Func<bool> persistent = () => client.Cookies.GetCookies(client.Url(""))["CenterAscx"].Expires > DateTime.Now;
+            client.Cookies.Add(client.Url(""), new Cookie("CenterAscx", "Users"));
+            Assert.Contains("Welcome.ascx:", client.Get("t/Center.aspx"));
+            Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("CenterAscx"));
+            client.Get("t/Center.aspx");
+            Assert.True(persistent());
+            Assert.Contains("Reports.ascx:", client.PostBack("OpenReports"));
+            Assert.Equal("/Ascx/Reports.ascx", client.Cookie("CenterAscx"));
+            Assert.True(persistent());
+        }
+
+        [Fact]
         public void HeadBindsRowsAndCenterLeftMenuBindsThroughDataSourceID()
         {
             string html = new HostClient(_host).Get("t/Bound.aspx");

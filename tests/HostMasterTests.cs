@@ -117,5 +117,14 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Equal("/Ascx/Reports.ascx", client.Cookie("Ascx"));
             Assert.Contains("Reports.ascx:", client.Get("Default.aspx"));
         }
+
+        [Fact]
+        public void ACookieThatNamesNoUserControlLoadsTheDefaultAscx()
+        {
+            var client = new HostClient(_host);
+            client.Cookies.Add(client.Url(""), new System.Net.Cookie("Ascx", "Users"));
+            Assert.Contains("Welcome.ascx:", client.Get("Default.aspx"));
+            Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("Ascx"));
+        }
     }
 }

@@ -228,6 +228,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                     }
                 case CacheConversationMode.Cookie: {
                         HttpCookie cookie = this.Page.Request.Cookies[cacheName];
+                        // The client sends the cookie back: only an .ascx path, as UpdateAscx stores, is loaded.
+                        if (cookie != null && !cookie.Value.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase)) {
+                            cookie = null;
+                        }
                         if (cookie == null) {
                             if (string.IsNullOrEmpty(ascx)) {
                                 if (DefaultAscx != string.Empty) {
@@ -262,6 +266,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                                 ascxControl.ID = "Ascx";
                                 _loadContainer.Controls.Add(ascxControl);
                             }
+                            cookie.Expires = DateTime.MaxValue;
                             this.Page.Response.Cookies.Set(cookie);
                         }
                         break;
@@ -334,6 +339,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             this.Page.Response.Cookies.Add(cookie);
                         } else {
                             cookie.Value = ascx.TemplateSourceDirectory + "/" + ((IAscxFileName)ascx).AscxFileName;
+                            cookie.Expires = DateTime.MaxValue;
                             this.Page.Response.Cookies.Set(cookie);
                         }
                         ascx.ID = "Ascx";

@@ -2580,6 +2580,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     break;
                 case CacheConversationMode.Cookie:
                     HttpCookie cookie = Page.Request.Cookies[cacheName];
+                    // The client sends the cookie back: only an .ascx path, as UpdateAscx stores, is loaded.
+                    if (cookie != null && !cookie.Value.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase))
+                        cookie = null;
                     if (cookie == null)
                     {
                         if (String.IsNullOrEmpty(ascx))
@@ -2625,6 +2628,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                             CenterRightPlaceHolder.Controls.Add(control);
                             UpdateAscxButton(ascx);
                         }
+                        cookie.Expires = DateTime.MaxValue;
                         Page.Response.Cookies.Set(cookie);
                     }
                     break;
@@ -2707,6 +2711,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     else
                     {
                         cookie.Value = ascx.TemplateSourceDirectory + "/" + ((IAscxFileName)ascx).AscxFileName;
+                        cookie.Expires = DateTime.MaxValue;
                         Page.Response.Cookies.Set(cookie);
                     }
                     ascx.ID = "Ascx";
