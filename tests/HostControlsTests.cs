@@ -61,6 +61,12 @@ namespace BrisaVik.SDK.Web.Tests
         }
 
         [Fact]
+        public void CenterHeadTakesItsMenuCellWidth()
+        {
+            Assert.Contains("width:120px;", Cell(new HostClient(_host).Get("t/Center.aspx"), "CenterHead1_MenuTop"));
+        }
+
+        [Fact]
         public void HeadBindsRowsAndCenterLeftMenuBindsThroughDataSourceID()
         {
             string html = new HostClient(_host).Get("t/Bound.aspx");

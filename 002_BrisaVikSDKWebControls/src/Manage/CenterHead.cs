@@ -207,7 +207,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                         Table.Style["table-layout"] = "fixed";
                         Table.Style["overflow"] = "hidden";
                         MenuCell.Height = this.Height;
-                        MenuCell.Width = Unit.Pixel(150);//菜单宽度固定为150像素
+                        MenuCell.Width = MenuCellWidth;
                         MenuCell.Style["overflow"] = "hidden";
                         MenuCell.Style["background-position"] = "left top";
                         if (string.IsNullOrEmpty(MenuCellBackImage))
