@@ -1864,7 +1864,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             CenterEndTable.Style["table-layout"] = "fixed";
             CenterEndTable.Style["overflow"] = "hidden";
 
-            CenterEndMenuCell.Height = Height;
+            CenterEndMenuCell.Height = CenterEndHeight;
             CenterEndMenuCell.Width = CenterEndMenuCellWidth;
             CenterEndMenuCell.Style["overflow"] = "hidden";
             CenterEndMenuCell.Style["background-position"] = "left top";
@@ -1873,7 +1873,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             else
                 CenterEndMenuCell.Style["background-image"] = "url(" + ResolveClientUrl(CenterEndMenuCellBackImage) + ")";
 
-            CenterEndLeftCell.Height = Height;
+            CenterEndLeftCell.Height = CenterEndHeight;
             CenterEndLeftCell.Width = CenterEndLeftCellWidth;
             CenterEndLeftCell.Style["overflow"] = "hidden";
             CenterEndLeftCell.Style["background-position"] = "left top";
@@ -1882,7 +1882,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             else
                 CenterEndLeftCell.Style["background-image"] = "url(" + ResolveClientUrl(CenterEndLeftCellBackImage) + ")";
 
-            CenterEndCenterCell.Height = Height;
+            CenterEndCenterCell.Height = CenterEndHeight;
             if (CenterEndCenterCellWidth.IsEmpty)
                 CenterEndCenterCell.Style["width"] = "auto";
             else
@@ -1894,7 +1894,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             else
                 CenterEndCenterCell.Style["background-image"] = "url(" + ResolveClientUrl(CenterEndCenterCellBackImage) + ")";
 
-            CenterEndRightCell.Height = Height;
+            CenterEndRightCell.Height = CenterEndHeight;
             CenterEndRightCell.Width = CenterEndRightCellWidth;
             CenterEndRightCell.Style["overflow"] = "hidden";
             CenterEndRightCell.Style["background-position"] = "left top";

@@ -577,7 +577,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 _Master.CenterEndTable.Style["table-layout"] = "fixed";
                 _Master.CenterEndTable.Style["overflow"] = "hidden";
 
-                _Master.CenterEndMenuCell.Height = _Master.Height;
+                _Master.CenterEndMenuCell.Height = _Master.CenterEndHeight;
                 _Master.CenterEndMenuCell.Width = _Master.CenterEndMenuCellWidth;
                 _Master.CenterEndMenuCell.Style["overflow"] = "hidden";
                 _Master.CenterEndMenuCell.Style["background-position"] = "left top";
@@ -589,7 +589,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                     _Master.CenterEndMenuCell.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.CenterEndMenuCellBackImage) + ")";
                 }
-                _Master.CenterEndLeftCell.Height = _Master.Height;
+                _Master.CenterEndLeftCell.Height = _Master.CenterEndHeight;
                 _Master.CenterEndLeftCell.Width = _Master.CenterEndLeftCellWidth;
                 _Master.CenterEndLeftCell.Style["overflow"] = "hidden";
                 _Master.CenterEndLeftCell.Style["background-position"] = "left top";
@@ -601,7 +601,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                     _Master.CenterEndLeftCell.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.CenterEndLeftCellBackImage) + ")";
                 }
-                _Master.CenterEndCenterCell.Height = _Master.Height;
+                _Master.CenterEndCenterCell.Height = _Master.CenterEndHeight;
                 // An empty width lets the centre cell absorb the remaining footer width, as in the
                 // centre header.
                 if (_Master.CenterEndCenterCellWidth.IsEmpty)
@@ -622,7 +622,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                     _Master.CenterEndCenterCell.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.CenterEndCenterCellBackImage) + ")";
                 }
-                _Master.CenterEndRightCell.Height = _Master.Height;
+                _Master.CenterEndRightCell.Height = _Master.CenterEndHeight;
                 _Master.CenterEndRightCell.Width = _Master.CenterEndRightCellWidth;
                 _Master.CenterEndRightCell.Style["overflow"] = "hidden";
                 _Master.CenterEndRightCell.Style["background-position"] = "left top";
