@@ -175,8 +175,12 @@ namespace BrisaVik.SDK.Web.Tests
         /// <summary>GETs a page and keeps its hidden fields for the postbacks that follow.</summary>
         public string Get(string path)
         {
-            string html = Read(Send(HttpMethod.Get, path, null));
             _path = path;
+            return Keep(Read(Send(HttpMethod.Get, path, null)));
+        }
+
+        private string Keep(string html)
+        {
             _fields.Clear();
             foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
                 _fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
@@ -193,10 +197,10 @@ namespace BrisaVik.SDK.Web.Tests
             return form;
         }
 
-        /// <summary>A plain postback of the last page; returns the new page.</summary>
+        /// <summary>A plain postback of the last page; returns the new page, whose hidden fields it keeps.</summary>
         public string PostBack(string target, string argument = "")
         {
-            return Read(Send(HttpMethod.Post, _path, Form(target, argument, new string[0])));
+            return Keep(Read(Send(HttpMethod.Post, _path, Form(target, argument, new string[0]))));
         }
 
         /// <summary>An async postback of the last page from <paramref name="panel"/>, as a browser sends it.</summary>

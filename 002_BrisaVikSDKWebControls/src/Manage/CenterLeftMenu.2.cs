@@ -187,9 +187,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
             Pair pair = new Pair {
                 First = base.SaveViewState()
             };
-            // Second stays null when there are no titles, and LoadViewState then skips the
-            // collection.
-            if ((this._titles != null) && (this._titles.Count > 0)) {
+            // Second stays null when the titles were never created, and LoadViewState then skips
+            // the collection. An emptied list is saved, so removed titles stay removed.
+            if (this._titles != null) {
                 pair.Second = ((IStateManager)this._titles).SaveViewState();
             }
             return pair;

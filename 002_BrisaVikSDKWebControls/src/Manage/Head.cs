@@ -458,9 +458,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         protected override object SaveViewState()
         {
             object[] objArray = new object[] { base.SaveViewState(), null };
-            // Item state is saved only when there is at least one item. When neither part has
-            // state, null is returned and nothing is stored.
-            if ((this._items != null) && (this._items.Count > 0))
+            // Item state is saved even when the list is empty, so removed items stay removed.
+            // When neither part has state, null is returned and nothing is stored.
+            if (this._items != null)
             {
                 objArray[1] = ((IStateManager) this._items).SaveViewState();
             }

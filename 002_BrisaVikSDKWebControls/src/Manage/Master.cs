@@ -467,7 +467,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                                 index++;
                             }
                         }
-                        OnCenterLeftMenuAction(new CenterLeftMenuActionEventArgs(sourceTitle, !isSourceTitleExpanded, isSourceTitleExpanded, sourceTitle.CommandName, sourceTitle.CommandArgument));
+                        // An index that matches no title raises no action.
+                        if (sourceTitle != null)
+                            OnCenterLeftMenuAction(new CenterLeftMenuActionEventArgs(sourceTitle, !isSourceTitleExpanded, isSourceTitleExpanded, sourceTitle.CommandName, sourceTitle.CommandArgument));
                         break;
                     }
                 case "Button":
@@ -487,7 +489,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                                         if (button.Ascx != String.Empty && button.Ascx.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase))
                                         {
                                             UpdateAscx(button.Ascx);
-                                            ScriptManager.GetCurrent(this.Page).RegisterDataItem(_centerLeftMenu, "UpdateComplete");
+                                            // The data item is sent only in an async postback.
+                                            ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
+                                            if (scriptManager != null && scriptManager.IsInAsyncPostBack)
+                                                scriptManager.RegisterDataItem(_centerLeftMenu, "UpdateComplete");
                                         }
                                     }
                                 }
@@ -499,7 +504,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                                 index++;
                             }
                         }
-                        OnCenterLeftMenuCommand(new CenterLeftMenuCommandEventArgs(selectedButton, selectedButton.CommandName, selectedButton.CommandArgument));
+                        // An index that matches no button raises no command.
+                        if (selectedButton != null)
+                            OnCenterLeftMenuCommand(new CenterLeftMenuCommandEventArgs(selectedButton, selectedButton.CommandName, selectedButton.CommandArgument));
                         break;
                     }
             }
@@ -634,7 +641,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                             if (control.Ascx != String.Empty && control.Ascx.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 _owner.UpdateAscx(control.Ascx);
-                                ScriptManager.GetCurrent(this.Page).RegisterDataItem(this, "UpdateComplete");
+                                // The data item is sent only in an async postback.
+                                ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
+                                if (scriptManager != null && scriptManager.IsInAsyncPostBack)
+                                    scriptManager.RegisterDataItem(this, "UpdateComplete");
                             }
                         }
                     }
@@ -2135,7 +2145,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 Pair state = new Pair();
 
                 state.First = base.SaveViewState();
-                state.Second = (_owner._centerLeftMenuTitles == null) && (_owner._centerLeftMenuTitles.Count == 0) ? null : (_owner.CenterLeftMenuTitles as IStateManager).SaveViewState();
+                state.Second = (_owner._centerLeftMenuTitles == null) ? null : (_owner.CenterLeftMenuTitles as IStateManager).SaveViewState();
 
                 return state;
             }
