@@ -65,7 +65,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                 this._CenterHead.Table.Style["overflow"] = "hidden";
 
                 this._CenterHead.MenuCell.Height = _CenterHead.Height;
-                this._CenterHead.MenuCell.Width = Unit.Pixel(150);
+                this._CenterHead.MenuCell.Width = _CenterHead.MenuCellWidth;
                 this._CenterHead.MenuCell.Style["overflow"] = "hidden";
                 this._CenterHead.MenuCell.Style["background-position"] = "left top";
                 if (string.IsNullOrEmpty(this._CenterHead.MenuCellBackImage)) {
