@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BrisaVik.SDK.Web.Tests
 {
-    /// <summary>The standalone controls on example/Controls.aspx and tests/pages/, through the running host.</summary>
+    /// <summary>The standalone controls on example/Controls.aspx and tests/pages/ (beside the Master on Default.aspx where a job is the same), through the running host.</summary>
     [Collection("Host")]
     public class HostControlsTests
     {
@@ -64,27 +64,32 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("ControlsAscx"));
         }
 
-        [Theory, InlineData("Title&5"), InlineData("Button&5")]
-        public void StandaloneCenterLeftMenuIgnoresAClickWhoseTitleOrButtonIsGone(string argument)
+        [Theory]
+        [InlineData("Controls.aspx", "MenuPanel", "CenterLeftMenu1", "Title&5")]
+        [InlineData("Controls.aspx", "MenuPanel", "CenterLeftMenu1", "Button&5")]
+        [InlineData("Default.aspx", "Master1$CenterLeftUpdatePanel", "Master1$CenterLeftMenu", "Title&5")]
+        [InlineData("Default.aspx", "Master1$CenterLeftUpdatePanel", "Master1$CenterLeftMenu", "Button&5")]
+        public void CenterLeftMenuIgnoresAClickWhoseTitleOrButtonIsGone(string page, string panel, string target, string argument)
         {
             var client = new HostClient(_host);
-            client.Get("Controls.aspx");
-            Delta delta = client.Async("MenuPanel", "CenterLeftMenu1", argument);
+            client.Get(page);
+            Delta delta = client.Async(panel, target, argument);
             Assert.Null(delta.Of("error", "500"));
-            Assert.DoesNotContain("CenterLeftMenu Command", delta.Panel("StatusPanel"));
+            Assert.DoesNotContain("CenterLeftMenu", delta.Panel("StatusPanel"));
         }
 
-        [Fact]
-        public void StandaloneHeadAndCenterLeftMenuLoadTheirUserControlOnAFullPostBack()
+        [Theory]
+        [InlineData("Controls.aspx", "CenterLeftMenu1", "Button&1", "Users.ascx:", "CenterLeftMenu Command: Users")]
+        [InlineData("Controls.aspx", "Head1$ctl01$LinkButton", "", "Reports.ascx:", "Head Expansion: reports")]
+        [InlineData("Default.aspx", "Master1$CenterLeftMenu", "Button&2", "Reports.ascx:", "CenterLeftMenuCommand: Reports")]
+        [InlineData("Default.aspx", "Master1$HeadTable$ctl00$LinkButton", "", "Users.ascx:", "Expansion: Open users")]
+        public void HeadAndCenterLeftMenuLoadTheirUserControlOnAFullPostBack(string page, string target, string argument, string ascx, string said)
         {
             var client = new HostClient(_host);
-            client.Get("Controls.aspx");
-            string html = client.PostBack("CenterLeftMenu1", "Button&1");
-            Assert.Contains("Users.ascx:", html);
-            Assert.Contains("CenterLeftMenu Command: Users", html);
-            html = client.PostBack("Head1$ctl01$LinkButton");
-            Assert.Contains("Reports.ascx:", html);
-            Assert.Contains("Head Expansion: reports", html);
+            client.Get(page);
+            string html = client.PostBack(target, argument);
+            Assert.Contains(ascx, html);
+            Assert.Contains(said, html);
         }
 
         [Fact]

@@ -127,28 +127,6 @@ namespace BrisaVik.SDK.Web.Tests
             Assert.Equal("~/Ascx/Welcome.ascx", client.Cookie("Ascx"));
         }
 
-        [Theory, InlineData("Title&5"), InlineData("Button&5")]
-        public void MasterIgnoresAClickWhoseTitleOrButtonIsGone(string argument)
-        {
-            var client = new HostClient(_host);
-            client.Get("t/Master.aspx");
-            Delta delta = client.Async("Master1$CenterLeftUpdatePanel", "Master1$CenterLeftMenu", argument);
-            Assert.Null(delta.Of("error", "500"));
-        }
-
-        [Fact]
-        public void MasterLoadsTheUserControlOfAButtonOrHeadItemOnAFullPostBack()
-        {
-            var client = new HostClient(_host);
-            client.Get("Default.aspx");
-            string html = client.PostBack("Master1$CenterLeftMenu", "Button&2");
-            Assert.Contains("Reports.ascx:", html);
-            Assert.Contains("CenterLeftMenuCommand: Reports", html);
-            html = client.PostBack("Master1$HeadTable$ctl00$LinkButton");
-            Assert.Contains("Users.ascx:", html);
-            Assert.Contains("Expansion: Open users", html);
-        }
-
         [Fact]
         public void EmptiedItemsAndTitlesStayEmptyOnLaterPostBacks()
         {
