@@ -12,7 +12,7 @@ root="$(dirname "$here")"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-$((PORT + 1000))}"
 SITE="$(cd "${SITE:-$here}" && pwd)"
-ASSEMBLIES="${ASSEMBLIES:-$root/002_BrisaVikSDKWebControls/bin/Debug/net48}"
+ASSEMBLIES="${ASSEMBLIES:-$root/BrisaVik.SDK.Web.Controls/bin/Debug/net48}"
 RUN_DIR="${RUN_DIR:-$(mktemp -d)}"
 # The library joins Windows-style paths (ToolUtility.UrlConvertorLocal); Mono maps them with this.
 export MONO_IOMAP="${MONO_IOMAP:-all}"

@@ -1,6 +1,6 @@
 using System.Web.UI;
 
-// 控件经 ClientScript.GetWebResourceUrl 取用的内嵌资源（图片与 flash0.swf，文件在 src/Manage/Images 与 src/Images 下，
+// 控件经 ClientScript.GetWebResourceUrl 取用的内嵌资源（图片与 flash0.swf，文件在 Manage/Images 与 Images 下，
 // 以 csproj 中的 LogicalName 嵌入为下列全名）。
 
 // Master
