@@ -116,10 +116,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 _headLogoCell.ID = "HeadLogoCell";
                 _headRow.Cells.Add(_headLogoCell);
 
-                ITemplate ___headLogoCell = _headLogoTemplate;
-                if (___headLogoCell == null)
-                    ___headLogoCell = new DefaultEmptyTemplate();
-                ___headLogoCell.InstantiateIn(_headLogoCell);
+                ITemplate headLogoTemplate = _headLogoTemplate;
+                if (headLogoTemplate == null)
+                    headLogoTemplate = new DefaultEmptyTemplate();
+                headLogoTemplate.InstantiateIn(_headLogoCell);
 
                 _headItemCells = new List<TableCell>();
                 Int32 i = 0;
@@ -137,10 +137,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 _headLogoutCell.ID = "HeadLogoutCell";
                 _headRow.Cells.Add(_headLogoutCell);
 
-                ITemplate ___headLogoutTemplate = _headLogoutTemplate;
-                if (___headLogoutTemplate == null)
-                    ___headLogoutTemplate = new MasterHeadLogoutDefaultTemplate();
-                ___headLogoutTemplate.InstantiateIn(_headLogoutCell);
+                ITemplate headLogoutTemplate = _headLogoutTemplate;
+                if (headLogoutTemplate == null)
+                    headLogoutTemplate = new MasterHeadLogoutDefaultTemplate();
+                headLogoutTemplate.InstantiateIn(_headLogoutCell);
 
                 _headLogoCell.DataBind();
                 _headLogoutCell.DataBind();
@@ -181,20 +181,20 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 _centerHeadRightCell = new TemplateTableCellOwner();
                 _centerHeadRightCell.ID = "CenterHeadRight";
 
-                ITemplate ___centerHeadMenuCell = _centerHeadMenuCellTemplate;
-                if (___centerHeadMenuCell == null)
-                    ___centerHeadMenuCell = new DefaultEmptyTemplate();
-                ___centerHeadMenuCell.InstantiateIn(_centerHeadMenuCell);
+                ITemplate centerHeadMenuCellTemplate = _centerHeadMenuCellTemplate;
+                if (centerHeadMenuCellTemplate == null)
+                    centerHeadMenuCellTemplate = new DefaultEmptyTemplate();
+                centerHeadMenuCellTemplate.InstantiateIn(_centerHeadMenuCell);
 
-                ITemplate ___centerHeadLeftCell = _centerHeadLeftCellTemplate;
-                if (___centerHeadLeftCell == null)
-                    ___centerHeadLeftCell = new DefaultEmptyTemplate();
-                ___centerHeadLeftCell.InstantiateIn(_centerHeadLeftCell);
+                ITemplate centerHeadLeftCellTemplate = _centerHeadLeftCellTemplate;
+                if (centerHeadLeftCellTemplate == null)
+                    centerHeadLeftCellTemplate = new DefaultEmptyTemplate();
+                centerHeadLeftCellTemplate.InstantiateIn(_centerHeadLeftCell);
 
-                ITemplate ___centerHeadCenterCell = _centerHeadCenterCellTemplate;
-                if (___centerHeadCenterCell == null)
-                    ___centerHeadCenterCell = new DefaultEmptyTemplate();
-                ___centerHeadCenterCell.InstantiateIn(_centerHeadCenterCell);
+                ITemplate centerHeadCenterCellTemplate = _centerHeadCenterCellTemplate;
+                if (centerHeadCenterCellTemplate == null)
+                    centerHeadCenterCellTemplate = new DefaultEmptyTemplate();
+                centerHeadCenterCellTemplate.InstantiateIn(_centerHeadCenterCell);
 
                 _centerHeadRow.Cells.Add(_centerHeadMenuCell);
                 _centerHeadRow.Cells.Add(_centerHeadLeftCell);
