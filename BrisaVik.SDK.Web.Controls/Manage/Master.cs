@@ -618,8 +618,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 if (args is CommandEventArgs)
                 {
                     CommandEventArgs commandArgs = (CommandEventArgs)args;
-                    String commandName = commandArgs.CommandName;
-                    switch (commandName)
+                    switch (commandArgs.CommandName)
                     {
                         case "HeadLogout":
                             {
@@ -656,9 +655,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 
             protected override object SaveViewState()
             {
-                Object[] state, baseState = new Object[2];
-                baseState[0] = base.SaveViewState();
-                state = baseState;
+                Object[] state = new Object[2];
+                state[0] = base.SaveViewState();
                 if (_owner.HeadItems.Count > 0)
                     state[1] = (_owner.HeadItems as IStateManager).SaveViewState();
 
