@@ -368,7 +368,7 @@ namespace BrisaVik.SDK.Web.Controls
                     bottom.Style["font-size"] = "0px";
                     rightBottom.Style["font-size"] = "0px";
                 }
-                int RigthCont, ContainerWidth, Ver;
+                int contentWidth, contentHeight, paddingBorderWidth;
                 // The setters keep Width and Height in pixels and at 30 or more. A fractional
                 // pixel value is truncated.
                 int Width = (int)this.Width.Value;
@@ -380,34 +380,34 @@ namespace BrisaVik.SDK.Web.Controls
                 //图片四角边框的大小
                 int imageBorderWidth = (int)this.BorderImageWidth.Value;
                 //计算内容宽度
-                RigthCont = (Width - (imageBorderWidth * 2));
+                contentWidth = (Width - (imageBorderWidth * 2));
                 //计算内容高度
-                ContainerWidth = Height - (imageBorderWidth * 2);
+                contentHeight = Height - (imageBorderWidth * 2);
                 // The inner border is drawn only when both a style and a width are set; a color
                 // alone has no effect. An empty color falls back to black.
                 if (this.PaddingBorderStyle != BorderStyle.NotSet && !this.PaddingBorderWidth.IsEmpty)
                 {
-                    Ver = (int)this.PaddingBorderWidth.Value;
+                    paddingBorderWidth = (int)this.PaddingBorderWidth.Value;
                     // The inner border width is taken off both sides, so the content box with its
                     // border still measures the full inner size. The offsets below depend on its
                     // outer height staying at Height minus twice the border image width. Example:
                     // a width of 120, a border image of 10 and a padding border of 2 give 96px
                     // plus 2px on each side, which is 100px.
-                    content.Style["width"] = (RigthCont - (Ver * 2)).ToString() + "px";
-                    content.Style["height"] = (ContainerWidth - (Ver * 2)).ToString() + "px";
-                    image.Style["width"] = (RigthCont - (Ver * 2)).ToString() + "px";
-                    image.Style["height"] = (ContainerWidth - (Ver * 2)).ToString() + "px";
+                    content.Style["width"] = (contentWidth - (paddingBorderWidth * 2)).ToString() + "px";
+                    content.Style["height"] = (contentHeight - (paddingBorderWidth * 2)).ToString() + "px";
+                    image.Style["width"] = (contentWidth - (paddingBorderWidth * 2)).ToString() + "px";
+                    image.Style["height"] = (contentHeight - (paddingBorderWidth * 2)).ToString() + "px";
                     // Example: width 2px, style Dashed and a color built from RGB 51,102,153 give
                     // "2px dashed #336699".
                     content.Style["border"] = this.PaddingBorderWidth.ToString() + " " + (this.PaddingBorderStyle == BorderStyle.NotSet ? BorderStyle.None.ToString().ToLower() : this.PaddingBorderStyle.ToString().ToLower()) + " " + (this.PaddingBorderColor.IsEmpty ? "#000000" : ColorTranslator.ToHtml(this.PaddingBorderColor));
                 }
                 else
                 {
-                    content.Style["width"] = RigthCont.ToString() + "px";
-                    content.Style["height"] = ContainerWidth.ToString() + "px";
+                    content.Style["width"] = contentWidth.ToString() + "px";
+                    content.Style["height"] = contentHeight.ToString() + "px";
 
-                    image.Style["width"] = RigthCont.ToString() + "px";
-                    image.Style["height"] = ContainerWidth.ToString() + "px";
+                    image.Style["width"] = contentWidth.ToString() + "px";
+                    image.Style["height"] = contentHeight.ToString() + "px";
                 }
                 // With an empty Name no title attribute is written.
                 if (!string.IsNullOrEmpty(this.Name))
@@ -452,7 +452,7 @@ namespace BrisaVik.SDK.Web.Controls
                     rightTop.Style["background-image"] = "url(" + this.ResolveClientUrl(GetWebResourceUrl("rightTop.gif")) + ")";
                 else
                     rightTop.Style["background-image"] = "url(" + this.ResolveClientUrl(this.RightTopImage) + ")";
-                top.Style["width"] = RigthCont.ToString() + "px";
+                top.Style["width"] = contentWidth.ToString() + "px";
                 top.Style["height"] = imageBorderWidth.ToString() + "px";
                 top.Style["position"] = "relative";
                 top.Style["background-repeat"] = "repeat-x";
@@ -460,7 +460,7 @@ namespace BrisaVik.SDK.Web.Controls
                     top.Style["background-image"] = "url(" + this.ResolveClientUrl(GetWebResourceUrl("top.gif")) + ")";
                 else
                     top.Style["background-image"] = "url(" + this.ResolveClientUrl(this.TopImage) + ")";
-                bottom.Style["width"] = RigthCont.ToString() + "px";
+                bottom.Style["width"] = contentWidth.ToString() + "px";
                 bottom.Style["height"] = imageBorderWidth.ToString() + "px";
                 bottom.Style["position"] = "relative";
                 bottom.Style["background-repeat"] = "repeat-x";
@@ -469,7 +469,7 @@ namespace BrisaVik.SDK.Web.Controls
                 else
                     bottom.Style["background-image"] = "url(" + this.ResolveClientUrl(this.BottomImage) + ")";
                 left.Style["width"] = imageBorderWidth.ToString() + "px";
-                left.Style["height"] = ContainerWidth.ToString() + "px";
+                left.Style["height"] = contentHeight.ToString() + "px";
                 left.Style["position"] = "relative";
                 left.Style["background-repeat"] = "repeat-y";
                 if (string.IsNullOrEmpty(this.LeftImage))
@@ -477,7 +477,7 @@ namespace BrisaVik.SDK.Web.Controls
                 else
                     left.Style["background-image"] = "url(" + this.ResolveClientUrl(this.LeftImage) + ")";
                 right.Style["width"] = imageBorderWidth.ToString() + "px";
-                right.Style["height"] = ContainerWidth.ToString() + "px";
+                right.Style["height"] = contentHeight.ToString() + "px";
                 right.Style["position"] = "relative";
                 right.Style["background-repeat"] = "repeat-y";
                 if (string.IsNullOrEmpty(this.RightImage))
@@ -492,9 +492,9 @@ namespace BrisaVik.SDK.Web.Controls
                 top.Style["top"] = "-" + imageBorderWidth.ToString() + "px";
                 top.Style["left"] = imageBorderWidth.ToString() + "px";
                 rightTop.Style["top"] = "-" + (imageBorderWidth * 2).ToString() + "px";
-                // RigthCont plus the border width equals Width minus the border width, the same
+                // contentWidth plus the border width equals Width minus the border width, the same
                 // left edge the right column uses.
-                rightTop.Style["left"] = (RigthCont + imageBorderWidth).ToString() + "px";
+                rightTop.Style["left"] = (contentWidth + imageBorderWidth).ToString() + "px";
                 left.Style["top"] = "-" + (imageBorderWidth * 2).ToString() + "px";
                 left.Style["left"] = "0px";
                 // Each piece is a block div in normal flow, so it starts below all earlier
@@ -506,14 +506,14 @@ namespace BrisaVik.SDK.Web.Controls
                 // Worked example with Width 120, Height 80 and border image width 10: the inner
                 // area is 100x60, and the top offsets are top -10, rightTop -20, left -20, content
                 // -80, right -140, leftBottom -140, rightBottom -150, bottom -160.
-                right.Style["top"] = "-" + (ContainerWidth * 2 + imageBorderWidth * 2).ToString() + "px";
+                right.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 2).ToString() + "px";
                 right.Style["left"] = (Width - imageBorderWidth).ToString() + "px";
-                leftBottom.Style["top"] = "-" + (ContainerWidth * 2 + imageBorderWidth * 2).ToString() + "px";
+                leftBottom.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 2).ToString() + "px";
                 leftBottom.Style["left"] = "0px";
-                bottom.Style["top"] = "-" + (ContainerWidth * 2 + imageBorderWidth * 4).ToString() + "px";
+                bottom.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 4).ToString() + "px";
                 bottom.Style["left"] = imageBorderWidth.ToString() + "px";
-                rightBottom.Style["top"] = "-" + (ContainerWidth * 2 + imageBorderWidth * 3).ToString() + "px";
-                rightBottom.Style["left"] = (RigthCont + imageBorderWidth).ToString() + "px";
+                rightBottom.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 3).ToString() + "px";
+                rightBottom.Style["left"] = (contentWidth + imageBorderWidth).ToString() + "px";
                 // With an empty Src this control sets no source on the image.
                 if (!string.IsNullOrEmpty(this.Src))
                     image.Src = Src;
