@@ -49,11 +49,11 @@ namespace BrisaVik.SDK.Web.Controls
 				_FlashImageViewControl.ContentContainer.Style["overflow"] = "hidden";
 				_FlashImageViewControl.ContentContainer.Style["text-align"] = "center";
 
-				System.Web.UI.WebControls.Image ImgDa = new System.Web.UI.WebControls.Image();
-				ImgDa.Width = _FlashImageViewControl.ContentContainer.Width;
-				ImgDa.Height = Unit.Pixel((int)((int)_FlashImageViewControl.ContentContainer.Height.Value - _FlashImageViewControl.TextHeight.Value));
-				ImgDa.ImageUrl = _FlashImageViewControl.ResolveUrl(_FlashImageViewControl.Page.ClientScript.GetWebResourceUrl(_FlashImageViewControl.GetType(), "BrisaVik.SDK.Web.Controls.FlashImageView.FlashImageView.gif"));
-				_FlashImageViewControl.ContentContainer.Controls.Add(ImgDa);
+				System.Web.UI.WebControls.Image previewImage = new System.Web.UI.WebControls.Image();
+				previewImage.Width = _FlashImageViewControl.ContentContainer.Width;
+				previewImage.Height = Unit.Pixel((int)((int)_FlashImageViewControl.ContentContainer.Height.Value - _FlashImageViewControl.TextHeight.Value));
+				previewImage.ImageUrl = _FlashImageViewControl.ResolveUrl(_FlashImageViewControl.Page.ClientScript.GetWebResourceUrl(_FlashImageViewControl.GetType(), "BrisaVik.SDK.Web.Controls.FlashImageView.FlashImageView.gif"));
+				_FlashImageViewControl.ContentContainer.Controls.Add(previewImage);
 
 				System.Web.UI.WebControls.Label ShowTitleLabel = new System.Web.UI.WebControls.Label();
 				ShowTitleLabel.Text = "FlashImageView Design";
