@@ -364,49 +364,49 @@ namespace BrisaVik.SDK.Web.Controls
             dataImages = dataTexts = dataUrls = string.Empty;
             if (data != null)
             {
-                string T_dataImageField = DataImageField;
-                string T_dataTextField = DataTextField;
-                string T_dataUrlField = DataUrlField;
-                bool T_firstRow = true;
+                string imageField = DataImageField;
+                string textField = DataTextField;
+                string urlField = DataUrlField;
+                bool firstRow = true;
 
-                foreach (object dt in data)
+                foreach (object row in data)
                 {
-                    if (!string.IsNullOrEmpty(T_dataImageField))
+                    if (!string.IsNullOrEmpty(imageField))
                     {
                         if (dataImages == string.Empty)
                         {
-                            dataImages += @"/" + DataBinder.GetPropertyValue(dt, T_dataImageField, null);
+                            dataImages += @"/" + DataBinder.GetPropertyValue(row, imageField, null);
                         }
                         else
                         {
-                            dataImages += @"|/" + DataBinder.GetPropertyValue(dt, T_dataImageField, null);
+                            dataImages += @"|/" + DataBinder.GetPropertyValue(row, imageField, null);
                         }
                     }
-                    if (!string.IsNullOrEmpty(T_dataTextField))
+                    if (!string.IsNullOrEmpty(textField))
                     {
-                        if (T_firstRow)
+                        if (firstRow)
                         {
-                            dataTexts += DataBinder.GetPropertyValue(dt, T_dataTextField, null);
+                            dataTexts += DataBinder.GetPropertyValue(row, textField, null);
                         }
                         else
                         {
-                            dataTexts += @"|" + DataBinder.GetPropertyValue(dt, T_dataTextField, null);
+                            dataTexts += @"|" + DataBinder.GetPropertyValue(row, textField, null);
                         }
                     }
-                    if (!string.IsNullOrEmpty(T_dataUrlField))
+                    if (!string.IsNullOrEmpty(urlField))
                     {
-                        if (T_firstRow)
+                        if (firstRow)
                         {
                             // UrlPrefix goes on every link but never on images. With prefix
                             // "/site/" and value "a.aspx" the entry is "/site/a.aspx".
-                            dataUrls += UrlPrefix + DataBinder.GetPropertyValue(dt, T_dataUrlField, null);
+                            dataUrls += UrlPrefix + DataBinder.GetPropertyValue(row, urlField, null);
                         }
                         else
                         {
-                            dataUrls += @"|" + UrlPrefix + DataBinder.GetPropertyValue(dt, T_dataUrlField, null);
+                            dataUrls += @"|" + UrlPrefix + DataBinder.GetPropertyValue(row, urlField, null);
                         }
                     }
-                    T_firstRow = false;
+                    firstRow = false;
                 }
 
                 // Backslashes are only normalised in the image list, e.g. "img\1.jpg" becomes
