@@ -297,13 +297,13 @@ namespace BrisaVik.SDK.Web.Controls
                 if (!base.Height.IsEmpty)
                     return base.Height;
                 else
-                    return (Unit)Unit.Pixel(240);
+                    return Unit.Pixel(240);
             }
             set
             {
                 //如果为空则返回最小值
                 if (value.IsEmpty || value.Value < 80)
-                    base.Height = (Unit)Unit.Pixel(240);
+                    base.Height = Unit.Pixel(240);
                 else
                     base.Height = value;
             }
@@ -320,13 +320,13 @@ namespace BrisaVik.SDK.Web.Controls
                 if (!base.Width.IsEmpty)
                     return base.Width;
                 else
-                    return (Unit)Unit.Pixel(320);
+                    return Unit.Pixel(320);
             }
             set
             {
                 //如果为空则返回最小值
                 if (value.IsEmpty || value.Value < 120)
-                    base.Width = (Unit)Unit.Pixel(320);
+                    base.Width = Unit.Pixel(320);
                 else
                     base.Width = value;
             }
@@ -606,7 +606,7 @@ namespace BrisaVik.SDK.Web.Controls
             {
                 object val = ViewState["TextHeight"];
                 if (val == null)
-                    return (Unit)Unit.Pixel(20);
+                    return Unit.Pixel(20);
                 else
                     return (Unit)val;
             }
@@ -615,7 +615,7 @@ namespace BrisaVik.SDK.Web.Controls
                 // An empty value or one below 12 is replaced by 20px, e.g. 10px gives 20px.
                 if (value.IsEmpty || value.Value < 12)
                 {
-                    value = (Unit)Unit.Pixel(20);
+                    value = Unit.Pixel(20);
                 }
                 ViewState["TextHeight"] = value;
             }
