@@ -345,7 +345,7 @@ namespace BrisaVik.SDK.Web.Controls
         protected override void CreateChildControls()
         {
             Controls.Clear();
-            _contentContainer = new Panel(); ;
+            _contentContainer = new Panel();
 
             Controls.Add(_contentContainer);
 

@@ -103,7 +103,7 @@ namespace BrisaVik.SDK.Web.Controls.Components
             // The suffix is always appended, so the value read differs from the value set. For
             // example, setting "thumb" reads back "thumb rel_clickexpand", and null reads "
             // rel_clickexpand".
-            get { return _ImageCssClass + " rel_clickexpand"; ; }
+            get { return _ImageCssClass + " rel_clickexpand"; }
         }
 
         [System.ComponentModel.Localizable(true)]
