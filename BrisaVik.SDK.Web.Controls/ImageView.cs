@@ -371,18 +371,18 @@ namespace BrisaVik.SDK.Web.Controls
                 int contentWidth, contentHeight, paddingBorderWidth;
                 // The setters keep Width and Height in pixels and at 30 or more. A fractional
                 // pixel value is truncated.
-                int Width = (int)this.Width.Value;
+                int width = (int)this.Width.Value;
                 // Only the numeric Value of BorderImageWidth and PaddingBorderWidth is used below.
                 // Their unit type is ignored, so 1em counts as 1px. The sizes assume the border
                 // image width is under half of Width and Height; otherwise the inner sizes come
                 // out zero or negative.
-                int Height = (int)this.Height.Value;
+                int height = (int)this.Height.Value;
                 //图片四角边框的大小
                 int imageBorderWidth = (int)this.BorderImageWidth.Value;
                 //计算内容宽度
-                contentWidth = (Width - (imageBorderWidth * 2));
+                contentWidth = (width - (imageBorderWidth * 2));
                 //计算内容高度
-                contentHeight = Height - (imageBorderWidth * 2);
+                contentHeight = height - (imageBorderWidth * 2);
                 // The inner border is drawn only when both a style and a width are set; a color
                 // alone has no effect. An empty color falls back to black.
                 if (this.PaddingBorderStyle != BorderStyle.NotSet && !this.PaddingBorderWidth.IsEmpty)
@@ -501,13 +501,13 @@ namespace BrisaVik.SDK.Web.Controls
                 // siblings, and its negative top offset lifts it back into place. Content starts
                 // in flow at 3*border + inner height and belongs at border, so it moves up by
                 // inner height + 2*border, which is Height.
-                content.Style["top"] = "-" + Height.ToString() + "px";
+                content.Style["top"] = "-" + height.ToString() + "px";
                 content.Style["left"] = imageBorderWidth.ToString() + "px";
                 // Worked example with Width 120, Height 80 and border image width 10: the inner
                 // area is 100x60, and the top offsets are top -10, rightTop -20, left -20, content
                 // -80, right -140, leftBottom -140, rightBottom -150, bottom -160.
                 right.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 2).ToString() + "px";
-                right.Style["left"] = (Width - imageBorderWidth).ToString() + "px";
+                right.Style["left"] = (width - imageBorderWidth).ToString() + "px";
                 leftBottom.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 2).ToString() + "px";
                 leftBottom.Style["left"] = "0px";
                 bottom.Style["top"] = "-" + (contentHeight * 2 + imageBorderWidth * 4).ToString() + "px";
