@@ -367,8 +367,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                         get
                         {
-                                object t = ViewState["MenuCellWidth"];
-                                return t == null ? Unit.Pixel(150) : (Unit)t;
+                                object menuCellWidth = ViewState["MenuCellWidth"];
+                                return menuCellWidth == null ? Unit.Pixel(150) : (Unit)menuCellWidth;
                         }
                         set
                         {
@@ -385,8 +385,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                         get
                         {
-                                object t = ViewState["LeftCellWidth"];
-                                return t == null ? Unit.Pixel(459) : (Unit)t;
+                                object leftCellWidth = ViewState["LeftCellWidth"];
+                                return leftCellWidth == null ? Unit.Pixel(459) : (Unit)leftCellWidth;
                         }
                         set
                         {
@@ -402,8 +402,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                         get
                         {
-                                object t = ViewState["CenterCellWidth"];
-                                return t == null ? Unit.Empty : (Unit)t;
+                                object centerCellWidth = ViewState["CenterCellWidth"];
+                                return centerCellWidth == null ? Unit.Empty : (Unit)centerCellWidth;
                         }
                         set
                         {
@@ -420,8 +420,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 {
                         get
                         {
-                                object t = ViewState["RightCellWidth"];
-                                return t == null ? Unit.Pixel(28) : (Unit)t;
+                                object rightCellWidth = ViewState["RightCellWidth"];
+                                return rightCellWidth == null ? Unit.Pixel(28) : (Unit)rightCellWidth;
                         }
                         set
                         {
