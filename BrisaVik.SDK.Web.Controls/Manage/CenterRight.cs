@@ -387,11 +387,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Layout"), DefaultValue(typeof(Unit), "Empty"), Browsable(true), Bindable(true)]
         public Unit PaddingBottom {
             get {
-                object objItemPaddingBottom = this.ViewState["PaddingBottom"];
-                if (objItemPaddingBottom == null)
+                object paddingBottom = this.ViewState["PaddingBottom"];
+                if (paddingBottom == null)
                     return Unit.Empty;
                 else
-                    return (Unit)objItemPaddingBottom;
+                    return (Unit)paddingBottom;
             }
             set {
                 this.ViewState["PaddingBottom"] = value;
@@ -402,11 +402,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Layout"), DefaultValue(typeof(Unit), "8px"), Browsable(true), Bindable(true)]
         public Unit PaddingLeft {
             get {
-                object objItemPaddingLeft = this.ViewState["PaddingLeft"];
-                if (objItemPaddingLeft == null)
+                object paddingLeft = this.ViewState["PaddingLeft"];
+                if (paddingLeft == null)
                     return Unit.Pixel(8);
                 else
-                    return (Unit)objItemPaddingLeft;
+                    return (Unit)paddingLeft;
             }
             set {
                 this.ViewState["PaddingLeft"] = value;
@@ -417,11 +417,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Layout"), DefaultValue(typeof(Unit), "8px"), Browsable(true), Bindable(true)]
         public Unit PaddingRight {
             get {
-                object objItemPaddingRight = this.ViewState["PaddingRight"];
-                if (objItemPaddingRight == null)
+                object paddingRight = this.ViewState["PaddingRight"];
+                if (paddingRight == null)
                     return Unit.Pixel(8);
                 else
-                    return (Unit)objItemPaddingRight;
+                    return (Unit)paddingRight;
             }
             set {
                 this.ViewState["PaddingRight"] = value;
@@ -432,11 +432,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Layout"), DefaultValue(typeof(Unit), ""), Browsable(true), Bindable(true)]
         public Unit PaddingTop {
             get {
-                object objItemPaddingTop = this.ViewState["ItemPaddingTop"];
-                if (objItemPaddingTop == null)
+                object paddingTop = this.ViewState["ItemPaddingTop"];
+                if (paddingTop == null)
                     return Unit.Empty;
                 else
-                    return (Unit)objItemPaddingTop;
+                    return (Unit)paddingTop;
             }
             set {
                 this.ViewState["ItemPaddingTop"] = value;
