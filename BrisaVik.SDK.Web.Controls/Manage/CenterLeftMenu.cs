@@ -28,8 +28,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         }
 
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument) {
-            string argument = eventArgument;
-            string[] splitStrings = argument.Split(new char[] { '&' });
+            string[] splitStrings = eventArgument.Split(new char[] { '&' });
             int flag = 0;
             // The argument is "Title&n" or "Button&n". The part after '&' is the running index
             // that Render wrote into the link.
