@@ -29,17 +29,17 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
 
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument) {
             string[] splitStrings = eventArgument.Split(new char[] { '&' });
-            int flag = 0;
+            int index = 0;
             // The argument is "Title&n" or "Button&n". The part after '&' is the running index
             // that Render wrote into the link.
-            int indexFlag = Convert.ToInt32(splitStrings[1]);
+            int clickedIndex = Convert.ToInt32(splitStrings[1]);
             switch (splitStrings[0]) {
                 case "Title":
                     CenterLeftMenuTitle expanded = null;
                     bool expandedValue = false;
                     if (this.MultiLine) {
                         foreach (CenterLeftMenuTitle title in this.Titles) {
-                            if (indexFlag == flag) {
+                            if (clickedIndex == index) {
                                 expandedValue = title.IsExpanded;
                                 expanded = title;
                                 if (title.IsExpanded) {
@@ -49,11 +49,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                                 }
                                 break;
                             }
-                            flag++;
+                            index++;
                         }
                     } else {
                         foreach (CenterLeftMenuTitle title2 in this.Titles) {
-                            if (indexFlag == flag) {
+                            if (clickedIndex == index) {
                                 expandedValue = title2.IsExpanded;
                                 expanded = title2;
                                 if (!title2.IsExpanded) {
@@ -64,7 +64,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             } else if (title2.IsExpanded) {
                                 title2.IsExpanded = false;
                             }
-                            flag++;
+                            index++;
                         }
                     }
                     // The clicked title has already been toggled. !expandedValue is the state it
@@ -82,7 +82,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                     // button again leaves it selected.
                     foreach (CenterLeftMenuTitle title3 in this.Titles) {
                         foreach (CenterLeftMenuButton button in title3.Buttons) {
-                            if (indexFlag == flag) {
+                            if (clickedIndex == index) {
                                 selected = button;
                                 if (!selected.IsSelected) {
                                     selected.IsSelected = true;
@@ -90,7 +90,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             } else if (button.IsSelected) {
                                 button.IsSelected = false;
                             }
-                            flag++;
+                            index++;
                         }
                     }
                     if (selected != null) {
