@@ -35,13 +35,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
             int clickedIndex = Convert.ToInt32(splitStrings[1]);
             switch (splitStrings[0]) {
                 case "Title":
-                    CenterLeftMenuTitle expanded = null;
-                    bool expandedValue = false;
+                    CenterLeftMenuTitle clickedTitle = null;
+                    bool wasExpanded = false;
                     if (this.MultiLine) {
                         foreach (CenterLeftMenuTitle title in this.Titles) {
                             if (clickedIndex == index) {
-                                expandedValue = title.IsExpanded;
-                                expanded = title;
+                                wasExpanded = title.IsExpanded;
+                                clickedTitle = title;
                                 if (title.IsExpanded) {
                                     title.IsExpanded = false;
                                 } else {
@@ -52,26 +52,26 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             index++;
                         }
                     } else {
-                        foreach (CenterLeftMenuTitle title2 in this.Titles) {
+                        foreach (CenterLeftMenuTitle title in this.Titles) {
                             if (clickedIndex == index) {
-                                expandedValue = title2.IsExpanded;
-                                expanded = title2;
-                                if (!title2.IsExpanded) {
-                                    title2.IsExpanded = true;
+                                wasExpanded = title.IsExpanded;
+                                clickedTitle = title;
+                                if (!title.IsExpanded) {
+                                    title.IsExpanded = true;
                                 } else {
-                                    title2.IsExpanded = false;
+                                    title.IsExpanded = false;
                                 }
-                            } else if (title2.IsExpanded) {
-                                title2.IsExpanded = false;
+                            } else if (title.IsExpanded) {
+                                title.IsExpanded = false;
                             }
                             index++;
                         }
                     }
-                    // The clicked title has already been toggled. !expandedValue is the state it
-                    // has now, and expandedValue is the state it had before the click. An index
+                    // The clicked title has already been toggled. !wasExpanded is the state it
+                    // has now, and wasExpanded is the state it had before the click. An index
                     // that matches no title raises no Action.
-                    if (expanded != null) {
-                        this.OnAction(new CenterLeftMenuActionEventArgs(expanded, !expandedValue, expandedValue, expanded.CommandName, expanded.CommandArgument));
+                    if (clickedTitle != null) {
+                        this.OnAction(new CenterLeftMenuActionEventArgs(clickedTitle, !wasExpanded, wasExpanded, clickedTitle.CommandName, clickedTitle.CommandArgument));
                     }
                     return;
 
@@ -80,8 +80,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                     // Selection is single across the whole menu. The clicked button is selected
                     // and every other button in every title is cleared. Clicking the selected
                     // button again leaves it selected.
-                    foreach (CenterLeftMenuTitle title3 in this.Titles) {
-                        foreach (CenterLeftMenuButton button in title3.Buttons) {
+                    foreach (CenterLeftMenuTitle title in this.Titles) {
+                        foreach (CenterLeftMenuButton button in title.Buttons) {
                             if (clickedIndex == index) {
                                 selected = button;
                                 if (!selected.IsSelected) {
@@ -101,9 +101,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                         if ((this.AutomaticLoadControlID != "") && (this.AutomaticLoadControl && ((ascAutomaticLoadControlable.Ascx != "") && ascAutomaticLoadControlable.Ascx.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase)))) {
                             // The target is looked up through Parent.FindControl, so it has to be
                             // reachable from the parent's naming container.
-                            object se = this.Parent.FindControl(this.AutomaticLoadControlID);
-                            if (se is IUpdateAscx) {
-                                ((IUpdateAscx)se).UpdateAscx(ascAutomaticLoadControlable.Ascx);
+                            object target = this.Parent.FindControl(this.AutomaticLoadControlID);
+                            if (target is IUpdateAscx) {
+                                ((IUpdateAscx)target).UpdateAscx(ascAutomaticLoadControlable.Ascx);
                                 // The data item is sent only in an async postback; a page without
                                 // a ScriptManager, or a full postback, swaps without it.
                                 ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
