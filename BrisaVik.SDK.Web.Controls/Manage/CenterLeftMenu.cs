@@ -364,8 +364,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                 this.Style["font-size"] = "0px";
                 this.Style["height"] = "auto";
                 this.Style["overflow"] = "hidden";
-                int titleFlag = 0;
-                int allFlag = 0;
+                int buttonIndex = 0;
+                int titleIndex = 0;
                 // These styles are written during Render, which runs after view state has been
                 // saved. They are therefore rebuilt on every request and never carried between
                 // post backs.
@@ -374,12 +374,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                     // "Title&2" is the third title. RaisePostBackEvent counts in the same order,
                     // so reordering Titles between render and post back changes which title a
                     // click reaches.
-                    title.Button.Attributes["href"] = "javascript:__doPostBack('" + this.UniqueID + "','Title&" + allFlag.ToString() + "')";
+                    title.Button.Attributes["href"] = "javascript:__doPostBack('" + this.UniqueID + "','Title&" + titleIndex.ToString() + "')";
                     // Each argument is registered during Render so that event validation accepts
                     // it on the post back. An argument that was never rendered here is refused by
                     // the page.
-                    this.Page.ClientScript.RegisterForEventValidation(this.UniqueID, "Title&" + allFlag.ToString());
-                    allFlag++;
+                    this.Page.ClientScript.RegisterForEventValidation(this.UniqueID, "Title&" + titleIndex.ToString());
+                    titleIndex++;
                     title.Button.Text = title.Text;
                     title.Button.ForeColor = title.ForeColor;
                     title.Button.Font.CopyFrom(title.Font);
@@ -444,9 +444,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                         // per title. If the first title has 3 buttons and the second has 2, the
                         // second button of the second title posts "Button&4". RaisePostBackEvent
                         // walks the buttons in the same nested order to find it.
-                        button.Button.Attributes["href"] = "javascript:__doPostBack('" + this.UniqueID + "','Button&" + titleFlag.ToString() + "')";
-                        this.Page.ClientScript.RegisterForEventValidation(this.UniqueID, "Button&" + titleFlag.ToString());
-                        titleFlag++;
+                        button.Button.Attributes["href"] = "javascript:__doPostBack('" + this.UniqueID + "','Button&" + buttonIndex.ToString() + "')";
+                        this.Page.ClientScript.RegisterForEventValidation(this.UniqueID, "Button&" + buttonIndex.ToString());
+                        buttonIndex++;
                         button.Style["overflow"] = "hidden";
                         button.Style["background-position"] = "left top";
                         button.Style["white-space"] = "nowrap";
