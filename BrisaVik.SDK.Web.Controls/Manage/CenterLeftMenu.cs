@@ -311,10 +311,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
             // later ones. This preserves the accordion rule for titles that were already expanded.
             set {
                 if (!value) {
-                    bool flag = true;
+                    bool keepNextExpanded = true;
                     foreach (CenterLeftMenuTitle title in this.Titles) {
-                        if (flag && title.IsExpanded) {
-                            flag = false;
+                        if (keepNextExpanded && title.IsExpanded) {
+                            keepNextExpanded = false;
                             continue;
                         }
                         title.IsExpanded = false;
