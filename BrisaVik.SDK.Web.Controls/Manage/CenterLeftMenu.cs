@@ -585,24 +585,24 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                 string argumentField = this.DataCommandArgumentField;
                 string nameField = this.DataCommandNameField;
                 string toolTipField = this.DataToolTipField;
-                // idField holds the parent column and pIdField holds the primary key column. Both
-                // columns are cast to int, so their values must be boxed ints.
-                string idField = this.DataParentField;
-                string pIdField = this.DataPrimaryKeyField;
-                int idFlag = 0;
-                int pIdFlag = 0;
+                // The parent and primary key columns are cast to int, so their values must be
+                // boxed ints.
+                string parentField = this.DataParentField;
+                string primaryKeyField = this.DataPrimaryKeyField;
+                int parentKey = 0;
+                int primaryKey = 0;
                 foreach (object item in data) {
                     // Rows are only read when a parent field is set. Without one, binding leaves
                     // Titles empty.
-                    if (!string.IsNullOrEmpty(idField)) {
-                        idFlag = (int)DataBinder.GetPropertyValue(item, idField);
+                    if (!string.IsNullOrEmpty(parentField)) {
+                        parentKey = (int)DataBinder.GetPropertyValue(item, parentField);
                         // A row whose parent value is 0 becomes a title. Rows whose parent value
                         // equals that title's key become its buttons. For example, rows {key 1,
                         // parent 0, "Users"} and {key 5, parent 1, "List"} give a title "Users"
                         // with a button "List".
-                        if (idFlag == 0) {
-                            if (!string.IsNullOrEmpty(pIdField)) {
-                                pIdFlag = (int)DataBinder.GetPropertyValue(item, pIdField);
+                        if (parentKey == 0) {
+                            if (!string.IsNullOrEmpty(primaryKeyField)) {
+                                primaryKey = (int)DataBinder.GetPropertyValue(item, primaryKeyField);
                             }
                             CenterLeftMenuTitle title = new CenterLeftMenuTitle();
                             if (!string.IsNullOrEmpty(textField)) {
@@ -621,8 +621,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                             // The data is enumerated again for each title, so the source must
                             // allow repeated enumeration. The cost grows with titles times rows.
                             foreach (object subitem in data) {
-                                idFlag = (int)DataBinder.GetPropertyValue(subitem, idField);
-                                if (idFlag == pIdFlag) {
+                                parentKey = (int)DataBinder.GetPropertyValue(subitem, parentField);
+                                if (parentKey == primaryKey) {
                                     CenterLeftMenuButton button = new CenterLeftMenuButton();
                                     if (!string.IsNullOrEmpty(textField)) {
                                         button.Text = DataBinder.GetPropertyValue(subitem, textField, null);
