@@ -90,11 +90,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 object[] state = new object[ Count ];
                 for( int i = 0; i < Count; i++ )
                 {
-                    CenterLeftMenuButton field = (CenterLeftMenuButton)List[ i ];
+                    CenterLeftMenuButton button = (CenterLeftMenuButton)List[ i ];
                     // Marking each button dirty makes it save its complete state, so the list can
                     // be rebuilt from nothing on the next load.
-                    field.SetDirty();
-                    state[ i ] = ( (IStateManager)field ).SaveViewState();
+                    button.SetDirty();
+                    state[ i ] = ( (IStateManager)button ).SaveViewState();
                 }
                 // An empty collection saves an empty list, so load empties the collection too.
                 return state;
