@@ -48,7 +48,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                         //当菜单列表是单一模式时 将其他列表设置为非展开状态
                         if (_leftMenuTitle.Parent is CenterLeftMenu && !((CenterLeftMenu)_leftMenuTitle.Parent).MultiLine)
                         {
-                            bool _isEx = _leftMenuTitle.IsExpanded; //是否已有一个区块展开
+                            bool hasExpanded = _leftMenuTitle.IsExpanded; //是否已有一个区块展开
 
                             // The title just expanded is kept and every other one is collapsed.
                             // When it was collapsed, the first expanded title in Titles order is
@@ -57,9 +57,9 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                             {
                                 // An expanded title stays open if it is the changed title or no
                                 // title is kept yet.
-                                if (title.IsExpanded && (title == _leftMenuTitle || !_isEx))
+                                if (title.IsExpanded && (title == _leftMenuTitle || !hasExpanded))
                                 {
-                                    _isEx = true;
+                                    hasExpanded = true;
                                 }
                                 else
                                 {
