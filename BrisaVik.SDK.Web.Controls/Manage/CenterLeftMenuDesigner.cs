@@ -160,19 +160,19 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 // Titles are numbered 0, 1, 2… in order. Buttons are numbered across the whole
                 // menu, not per title. Example: titles with 2 and 3 buttons give title regions 0–1
                 // and button regions 0–4.
-                int intIndex = 0, intIndex2 = 0;
+                int titleIndex = 0, buttonIndex = 0;
                 foreach (CenterLeftMenuTitle titleTemp in this._CenterLeftMenu.Titles)
                 {
                     ((ICompositeControlDesignerAccessor)titleTemp).RecreateChildControls();
                     // The designer region attribute marks the rendered element as a region with
                     // this index.
-                    titleTemp.Attributes[DesignerRegion.DesignerRegionAttributeName] = intIndex.ToString();
-                    intIndex++;
+                    titleTemp.Attributes[DesignerRegion.DesignerRegionAttributeName] = titleIndex.ToString();
+                    titleIndex++;
                     foreach (CenterLeftMenuButton btnTemp in titleTemp.Buttons)
                     {
                         ((ICompositeControlDesignerAccessor)btnTemp).RecreateChildControls();
-                        btnTemp.Attributes[DesignerRegion.DesignerRegionAttributeName] = intIndex2.ToString();
-                        intIndex2++;
+                        btnTemp.Attributes[DesignerRegion.DesignerRegionAttributeName] = buttonIndex.ToString();
+                        buttonIndex++;
                     }
                 }
                 // The real control is rendered only when at least one title exists. Otherwise the
