@@ -68,13 +68,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 
         object IStateManager.SaveViewState()
         {
-            object obj2 = null;
+            object state = null;
             // If the bag was never created, there is nothing to save and null is returned.
             if (this._viewState != null)
             {
-                obj2 = ((IStateManager)this._viewState).SaveViewState();
+                state = ((IStateManager)this._viewState).SaveViewState();
             }
-            return obj2;
+            return state;
         }
 
         void IStateManager.TrackViewState()
