@@ -2297,11 +2297,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             {
                 if (!value)
                 {
-                    Boolean isFirstExpanded= true;
+                    Boolean keepNextExpanded= true;
                     foreach (CenterLeftMenuTitle title in CenterLeftMenuTitles)
                     {
-                        if (isFirstExpanded && title.IsExpanded)
-                            isFirstExpanded = false;
+                        if (keepNextExpanded && title.IsExpanded)
+                            keepNextExpanded = false;
                         else
                             title.IsExpanded = false;
                     }
