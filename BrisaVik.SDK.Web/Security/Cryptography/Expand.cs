@@ -26,7 +26,6 @@ namespace BrisaVik.SDK.Web.Security.Cryptography
             // differently on machines with different code pages.
             byte[] source = System.Text.Encoding.Default.GetBytes(value);
             byte[] md5 = cspMD5.ComputeHash(source);
-            source = null;
             string md5str = "";
             for (int i = 0; i < md5.Length; i++)
             {
@@ -34,9 +33,7 @@ namespace BrisaVik.SDK.Web.Security.Cryptography
                 // 16-byte hash gives 32 characters.
                 md5str += md5[i].ToString("x", Thread.CurrentThread.CurrentUICulture).PadLeft(2, '0');
             }
-            md5 = null;
             cspMD5.Clear();
-            cspMD5 = null;
             return md5str;
         }
     }
