@@ -24,8 +24,7 @@ namespace BrisaVik.SDK.Web.Text
                 // The array allocated above is replaced. UTF-8 takes 1 to 4 bytes per character;
                 // "abc" encodes to "YWJj".
                 encode = System.Text.Encoding.UTF8.GetBytes(value);
-                String _encode = Convert.ToBase64String(encode);
-                return _encode;
+                return Convert.ToBase64String(encode);
             }
             catch (Exception e)
             {
@@ -52,8 +51,7 @@ namespace BrisaVik.SDK.Web.Text
                 int charCount = utf8Decode.GetCharCount(code, 0, code.Length);
                 Char[] decodedChar = new Char[charCount];
                 utf8Decode.GetChars(code, 0, code.Length, decodedChar, 0);
-                string decodedValue = new String(decodedChar);
-                return decodedValue;
+                return new String(decodedChar);
             }
             catch (Exception e)
             {
