@@ -61,9 +61,7 @@ namespace BrisaVik.SDK.Web
         protected override object CreateInstance(Type type)
         {
             // The cast throws InvalidCastException if type does not produce a UrlQueryItem.
-            UrlQueryItem shtabpage = (UrlQueryItem)
-            base.CreateInstance(type);
-            return shtabpage;
+            return (UrlQueryItem)base.CreateInstance(type);
         }
         /// <summary>
         /// 获取编辑器的编辑样式。
