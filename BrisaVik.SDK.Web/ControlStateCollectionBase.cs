@@ -170,9 +170,9 @@ namespace BrisaVik.SDK.Web
                     {
                         // Restored items are always plain ControlStateItemBase, whatever type was
                         // saved.
-                        ControlStateItemBase shtabpage = new ControlStateItemBase();
-                        Add(shtabpage);
-                        ((IStateManager)shtabpage).LoadViewState(values[i]);
+                        ControlStateItemBase item = new ControlStateItemBase();
+                        Add(item);
+                        ((IStateManager)item).LoadViewState(values[i]);
                     }
                 }
             }
@@ -186,10 +186,10 @@ namespace BrisaVik.SDK.Web
                 int savedStateLength = savedState.Length;
                 for (int i = 0; i < savedStateLength; i++)
                 {
-                    ControlStateItemBase shtabpage = new ControlStateItemBase();
+                    ControlStateItemBase item = new ControlStateItemBase();
                     // Add also starts tracking the item if this collection is already tracking.
-                    Add(shtabpage);
-                    ((IStateManager)shtabpage).LoadViewState(savedState[i]);
+                    Add(item);
+                    ((IStateManager)item).LoadViewState(savedState[i]);
                 }
             }
         }
@@ -207,10 +207,10 @@ namespace BrisaVik.SDK.Web
                 object[] state = new object[this.Count];
                 for (int i = 0; i < this.Count; i++)
                 {
-                    ControlStateItemBase shtabpage = (ControlStateItemBase)List[i];
+                    ControlStateItemBase item = (ControlStateItemBase)List[i];
                     // SetDirty needs the item's state bag to exist; tracking creates it.
-                    shtabpage.SetDirty();
-                    state[i] = ((IStateManager)shtabpage).SaveViewState();
+                    item.SetDirty();
+                    state[i] = ((IStateManager)item).SaveViewState();
                 }
                 return state;
             }
@@ -222,11 +222,11 @@ namespace BrisaVik.SDK.Web
                 System.Collections.ArrayList values = new System.Collections.ArrayList();
                 for (int i = 0; i < this.Count; i++)
                 {
-                    ControlStateItemBase shtabpage = (ControlStateItemBase)List[i];
-                    object tempPage = ((IStateManager)shtabpage).SaveViewState();
-                    if (tempPage != null)
+                    ControlStateItemBase item = (ControlStateItemBase)List[i];
+                    object itemState = ((IStateManager)item).SaveViewState();
+                    if (itemState != null)
                     {
-                        values.Add(tempPage);
+                        values.Add(itemState);
                         indexes.Add(i);
                     }
                 }
@@ -251,8 +251,8 @@ namespace BrisaVik.SDK.Web
             _isTrackingViewState = true;
             for (int i = 0; i < this.Count; i++)
             {
-                ControlStateItemBase shtabpage = (ControlStateItemBase)List[i];
-                ((IStateManager)shtabpage).TrackViewState();
+                ControlStateItemBase item = (ControlStateItemBase)List[i];
+                ((IStateManager)item).TrackViewState();
             }
         }
     }
