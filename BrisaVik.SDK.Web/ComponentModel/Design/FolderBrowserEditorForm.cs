@@ -90,16 +90,16 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             DirectoryInfo directoryInfo = Directory.CreateDirectory(iWebApplication.RootProjectItem.PhysicalPath);
 
             //设置父类的目录信息
-            TreeNode handle = new TreeNode(directoryInfo.Name);
+            TreeNode rootNode = new TreeNode(directoryInfo.Name);
             // The root node's Tag is empty, meaning no folder; child Tags hold full physical
             // paths.
-            handle.Tag = string.Empty;
+            rootNode.Tag = string.Empty;
             // Image 0 marks the project root; folders use 1 when closed and 2 when open.
-            handle.ImageIndex = 0; handle.SelectedImageIndex = 0; handle.StateImageIndex = 0;
-            FolderBrowser.Nodes.Add(handle);
+            rootNode.ImageIndex = 0; rootNode.SelectedImageIndex = 0; rootNode.StateImageIndex = 0;
+            FolderBrowser.Nodes.Add(rootNode);
 
             //加载目录信息
-            LoadDirectoryInfo(directoryInfo, handle.Nodes);
+            LoadDirectoryInfo(directoryInfo, rootNode.Nodes);
 
             if (path == iWebApplication.RootProjectItem.AppRelativeUrl)
             {
@@ -119,7 +119,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 }
                 else
                 {
-                    SelectedTreeNode(handle.Nodes);
+                    SelectedTreeNode(rootNode.Nodes);
                 }
             }
         }
