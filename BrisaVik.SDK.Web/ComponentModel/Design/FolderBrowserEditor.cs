@@ -57,11 +57,11 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             // The edited instance must be a System.Web.UI.Control with a Site; anything else
             // throws.
             System.Web.UI.Control ctl = (System.Web.UI.Control)context.Instance;
-            IWebApplication ctlService = (IWebApplication)ctl.Site.GetService(typeof(IWebApplication));
+            IWebApplication webApplication = (IWebApplication)ctl.Site.GetService(typeof(IWebApplication));
 
             if (dlg == null)
             {
-                dlg = new FolderBrowserEditorForm(ctlService, edSvc);
+                dlg = new FolderBrowserEditorForm(webApplication, edSvc);
             }
 
             string text = string.Empty;
@@ -83,16 +83,16 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
 
                 if (edSvc.ShowDialog(dlg) == DialogResult.OK)
                 {
-                    text = ctlService.RootProjectItem.AppRelativeUrl + dlg.SelectedPath;
+                    text = webApplication.RootProjectItem.AppRelativeUrl + dlg.SelectedPath;
                 }
                 else
                 {
                     // Cancel rebuilds the result from the stripped text, so an input without "~/"
                     // comes back with the root URL in front of it.
-                    text = ctlService.RootProjectItem.AppRelativeUrl + text;
+                    text = webApplication.RootProjectItem.AppRelativeUrl + text;
                 }
                 // Selecting the root itself yields an empty string, not the bare root URL.
-                if (text == ctlService.RootProjectItem.AppRelativeUrl)
+                if (text == webApplication.RootProjectItem.AppRelativeUrl)
                 {
                     text = string.Empty;
                 }
