@@ -89,42 +89,42 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             // one; "Arial" and "SimSun" give "Arial,SimSun".
             if (this.NewList.Items.Count>0)
             {
-                string strList = string.Empty;
-                int sCount = 1;
+                string entry = string.Empty;
+                int position = 1;
                 foreach (string item in this.NewList.Items)
                 {
-                    if (sCount.Equals(this.NewList.Items.Count))
+                    if (position.Equals(this.NewList.Items.Count))
                     {
-                        strList += item;
+                        entry += item;
                     }
                     else
                     {
-                        strList = strList + item + ",";
+                        entry = entry + item + ",";
                     }
-                    sCount++;
+                    position++;
                 }
 
                 #region 去掉重复的项
                 // The duplicate check compares the whole joined string exactly and
                 // case-sensitively, so "SimSun,Arial" and "Arial,SimSun" count as different
                 // entries.
-                bool bo = false;
+                bool isDuplicate = false;
                 foreach (string item in this.List.Items)
                 {
-                    if (item.Equals(strList))
+                    if (item.Equals(entry))
                     {
-                        bo = true;
+                        isDuplicate = true;
                         break;
                     }
                 }
                 #endregion 
 
-                if (!bo)
+                if (!isDuplicate)
                 {
                     // The newest entry goes to the top. NewList is emptied only when the entry was
                     // added, so on a duplicate the pending fonts stay in place. Fonts used in an
                     // entry do not return to FontList while this dialog stays open.
-                    this.List.Items.Insert(0, strList);
+                    this.List.Items.Insert(0, entry);
                     this.NewList.Items.Clear();
                 }
             }
