@@ -127,12 +127,12 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
         public DesignerActionPropertyItem[] GetPropertyInfo(string[] propertyName)
         {
             // Items keep the order of the names given; an empty array gives an empty array.
-            DesignerActionPropertyItem[] activityPropertyItem = new DesignerActionPropertyItem[propertyName.Length];
+            DesignerActionPropertyItem[] propertyItems = new DesignerActionPropertyItem[propertyName.Length];
             for (int i = 0; i < propertyName.Length; i++)
             {
-                activityPropertyItem[i] = GetPropertyInfo(propertyName[i]);
+                propertyItems[i] = GetPropertyInfo(propertyName[i]);
             }
-            return activityPropertyItem;
+            return propertyItems;
         }
         #endregion
         
