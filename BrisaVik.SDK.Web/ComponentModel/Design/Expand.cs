@@ -29,9 +29,9 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
         {
             // A null array throws; an empty array adds nothing. Entries are added in array order,
             // and a repeated name adds a second entry.
-            foreach (var o in propertyName)
+            foreach (var name in propertyName)
             {
-                collection.Add(d.GetPropertyInfo(o));
+                collection.Add(d.GetPropertyInfo(name));
             }
         }
     }
