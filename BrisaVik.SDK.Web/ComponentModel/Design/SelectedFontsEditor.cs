@@ -68,11 +68,11 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                 if (edSvc.ShowDialog(control) == DialogResult.OK)
                 {
                     string str = string.Empty;
-                    int num = 0;
+                    int index = 0;
                     // Joins the entries with the separator, so ["A","B"] gives "A|B".
                     foreach (string item in control.Value)
                     {
-                        if (num == 0)
+                        if (index == 0)
                         {
                             str += item;
                         }
@@ -81,7 +81,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
                             str += settings.separator;
                             str += item;
                         }
-                        num++;
+                        index++;
                     }
                     // A trailing separator is trimmed. For example, with "|", ["A",""] gives "A|"
                     // and then "A".
