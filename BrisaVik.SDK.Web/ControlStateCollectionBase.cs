@@ -43,19 +43,19 @@ namespace BrisaVik.SDK.Web
         /// <summary>
         /// 将某个对象添加到 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的结尾处。
         /// </summary>
-        /// <param name="shtabpage">要添加到 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的值。</param>
+        /// <param name="item">要添加到 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的值。</param>
         /// <returns>添加值的索引。</returns>
-        public virtual int Add(ControlStateItemBase shtabpage)
+        public virtual int Add(ControlStateItemBase item)
         {
             // Appending keeps existing indexes valid, so Add does not set _saveAll.
-            List.Add(shtabpage);
+            List.Add(item);
             if (_isTrackingViewState)
             {
-                ((IStateManager)shtabpage).TrackViewState();
+                ((IStateManager)item).TrackViewState();
                 // SetDirty uses the item's state bag directly, and TrackViewState creates that bag
                 // through ViewState, so tracking must come before SetDirty. Marking the item dirty
                 // puts its whole state into the next delta.
-                shtabpage.SetDirty();
+                item.SetDirty();
             }
             // The new item is always last, so its index is Count - 1.
             return List.Count - 1;
@@ -63,26 +63,26 @@ namespace BrisaVik.SDK.Web
         /// <summary>
         /// 返回某元素在 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 中的索引（从零开始）。
         /// </summary>
-        /// <param name="shtabpage">
+        /// <param name="item">
         /// <see cref="BrisaVik.SDK.Web.ControlStateItemBase"/> 要定位的对象。
         /// </param>
         /// <returns>如果找到项，则为其从零开始的索引；否则为“-1”。</returns>
-        public virtual int IndexOf(ControlStateItemBase shtabpage)
+        public virtual int IndexOf(ControlStateItemBase item)
         {
-            return List.IndexOf(shtabpage);
+            return List.IndexOf(item);
         }
 
         /// <summary>
         /// 将某个元素插入 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的指定索引处。
         /// </summary>
-        /// <param name="index">应将 shtabpage 插入的位置的从零开始的索引。</param>
-        /// <param name="shtabpage">要插入 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的值。对象不能为 null。</param>
-        public virtual void Insert(int index, ControlStateItemBase shtabpage)
+        /// <param name="index">应将 item 插入的位置的从零开始的索引。</param>
+        /// <param name="item">要插入 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 的值。对象不能为 null。</param>
+        public virtual void Insert(int index, ControlStateItemBase item)
         {
-            List.Insert(index, shtabpage);
+            List.Insert(index, item);
             if (_isTrackingViewState)
             {
-                ((IStateManager)shtabpage).TrackViewState();
+                ((IStateManager)item).TrackViewState();
                 // Inserting shifts the indexes of later items, so a delta keyed by index would
                 // point at the wrong items; a full snapshot is saved instead.
                 _saveAll = true;
@@ -105,10 +105,10 @@ namespace BrisaVik.SDK.Web
         /// <summary>
         /// 从 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 中移除特定对象的第一个匹配项。
         /// </summary>
-        /// <param name="shtabpage">shtabpage 要从 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 移除的值。</param>
-        public virtual void Remove(ControlStateItemBase shtabpage)
+        /// <param name="item">要从 <see cref="BrisaVik.SDK.Web.ControlStateCollectionBase"/> 移除的值。</param>
+        public virtual void Remove(ControlStateItemBase item)
         {
-            List.Remove(shtabpage);
+            List.Remove(item);
             if (_isTrackingViewState)
             {
                 // Removing shifts later indexes, so the next save is a full snapshot.
