@@ -228,13 +228,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(typeof(Unit), "29px"), Browsable(true), Category("Layout"), Bindable(true), SRDescription("Manage_CenterLeftMenu_TitleHeight", typeof(Resources))]
         public virtual Unit TitleHeight {
             get {
-                object obj2 = this.ViewState["TitleHeight"];
-                if (obj2 == null) {
+                object obj = this.ViewState["TitleHeight"];
+                if (obj == null) {
                     // 0x1d is 29 pixels, which matches the DefaultValue attribute. The designer
                     // therefore does not persist this value.
                     return Unit.Pixel(0x1d);
                 }
-                return (Unit)obj2;
+                return (Unit)obj;
             }
             set {
                 this.ViewState["TitleHeight"] = value;
@@ -244,12 +244,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(typeof(Unit), "26px"), Bindable(true), SRDescription("Manage_CenterLeftMenu_ButtonHeight", typeof(Resources)), Browsable(true), Category("Layout")]
         public virtual Unit ButtonHeight {
             get {
-                object obj2 = this.ViewState["ButtonHeight"];
-                if (obj2 == null) {
+                object obj = this.ViewState["ButtonHeight"];
+                if (obj == null) {
                     // 0x1a is 26 pixels, which matches the DefaultValue attribute.
                     return Unit.Pixel(0x1a);
                 }
-                return (Unit)obj2;
+                return (Unit)obj;
             }
             set {
                 this.ViewState["ButtonHeight"] = value;
@@ -259,11 +259,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Bindable(true), Editor(typeof(ImageUrlEditor), typeof(UITypeEditor)), DefaultValue(""), SRDescription("Manage_CenterLeftMenu_TitleBackImage", typeof(Resources)), Browsable(true), Category("Appearance")]
         public string TitleBackImage {
             get {
-                object obj2 = this.ViewState["TitleBackImage"];
-                if (obj2 == null) {
+                object obj = this.ViewState["TitleBackImage"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["TitleBackImage"] = value;
@@ -273,11 +273,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Bindable(true), Category("Appearance"), Browsable(true), Editor(typeof(ImageUrlEditor), typeof(UITypeEditor)), DefaultValue(""), SRDescription("Manage_CenterLeftMenu_CollapseIcon", typeof(Resources))]
         public string CollapseIcon {
             get {
-                object obj2 = this.ViewState["CollapseIcon"];
-                if (obj2 == null) {
+                object obj = this.ViewState["CollapseIcon"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["CollapseIcon"] = value;
@@ -287,11 +287,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Browsable(true), Bindable(true), DefaultValue(""), SRDescription("Manage_CenterLeftMenu_ExpandedIcon", typeof(Resources)), Category("Appearance"), Editor(typeof(ImageUrlEditor), typeof(UITypeEditor))]
         public string ExpandedIcon {
             get {
-                object obj2 = this.ViewState["ExpandedIcon"];
-                if (obj2 == null) {
+                object obj = this.ViewState["ExpandedIcon"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["ExpandedIcon"] = value;
@@ -301,11 +301,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [SRDescription("Manage_CenterLeftMenu_MultiLine", typeof(Resources)), Browsable(true), Category("Behavior"), Bindable(true), DefaultValue(false)]
         public bool MultiLine {
             get {
-                object obj2 = this.ViewState["MultiLine"];
-                if (obj2 == null) {
+                object obj = this.ViewState["MultiLine"];
+                if (obj == null) {
                     return false;
                 }
-                return (bool)obj2;
+                return (bool)obj;
             }
             // Turning MultiLine off keeps only the first expanded title open and collapses all
             // later ones. This preserves the accordion rule for titles that were already expanded.
@@ -327,11 +327,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Bindable(true), SRDescription("Manage_CenterLeftMenu_ButtonBackImage", typeof(Resources)), Editor(typeof(ImageUrlEditor), typeof(UITypeEditor)), Browsable(true), DefaultValue(""), Category("Appearance")]
         public string ButtonBackImage {
             get {
-                object obj2 = this.ViewState["ButtonBackImage"];
-                if (obj2 == null) {
+                object obj = this.ViewState["ButtonBackImage"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["ButtonBackImage"] = value;
@@ -341,11 +341,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [SRDescription("Manage_CenterLeftMenu_SelectedButtonBackImage", typeof(Resources)), Bindable(true), DefaultValue(""), Category("Appearance"), Browsable(true), Editor(typeof(ImageUrlEditor), typeof(UITypeEditor))]
         public string SelectedButtonBackImage {
             get {
-                object obj2 = this.ViewState["SelectedButtonBackImage"];
-                if (obj2 == null) {
+                object obj = this.ViewState["SelectedButtonBackImage"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["SelectedButtonBackImage"] = value;
@@ -524,11 +524,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Browsable(true), Category("Behavior"), SRDescription("Manage_CenterLeftMenu_ShowEnd", typeof(Resources)), Bindable(true), DefaultValue(true)]
         public bool ShowEnd {
             get {
-                object obj2 = this.ViewState["ShowEnd"];
-                if (obj2 == null) {
+                object obj = this.ViewState["ShowEnd"];
+                if (obj == null) {
                     return true;
                 }
-                return (bool)obj2;
+                return (bool)obj;
             }
             set {
                 this.ViewState["ShowEnd"] = value;
@@ -652,11 +652,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(""), TypeConverter(typeof(DataFieldConverter)), Browsable(true), Category("Data"), SRDescription("Manage_CenterLeftMenu_DataCommandNameField", typeof(Resources)), Bindable(false), Themeable(false)]
         public virtual string DataCommandNameField {
             get {
-                object obj2 = this.ViewState["DataCommandNameField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataCommandNameField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataCommandNameField"] = value;
@@ -666,11 +666,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Data"), Themeable(false), Bindable(false), DefaultValue(""), Browsable(true), TypeConverter(typeof(DataFieldConverter)), SRDescription("Manage_CenterLeftMenu_DataCommandArgumentField", typeof(Resources))]
         public virtual string DataCommandArgumentField {
             get {
-                object obj2 = this.ViewState["DataCommandArgumentField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataCommandArgumentField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataCommandArgumentField"] = value;
@@ -680,11 +680,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(""), Bindable(false), Browsable(true), Themeable(false), SRDescription("Manage_CenterLeftMenu_DataTextField", typeof(Resources)), Category("Data"), TypeConverter(typeof(DataFieldConverter))]
         public virtual string DataTextField {
             get {
-                object obj2 = this.ViewState["DataTextField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataTextField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataTextField"] = value;
@@ -694,11 +694,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [TypeConverter(typeof(DataFieldConverter)), Category("Data"), Bindable(false), Browsable(true), Themeable(false), SRDescription("Manage_CenterLeftMenu_DataToolTipField", typeof(Resources)), DefaultValue("")]
         public virtual string DataToolTipField {
             get {
-                object obj2 = this.ViewState["DataToolTipField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataToolTipField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataToolTipField"] = value;
@@ -708,11 +708,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(""), Themeable(false), Browsable(true), SRDescription("Manage_CenterLeftMenu_DataParentField", typeof(Resources)), Bindable(false), Category("Data"), TypeConverter(typeof(DataFieldConverter))]
         public virtual string DataParentField {
             get {
-                object obj2 = this.ViewState["DataParentField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataParentField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataParentField"] = value;
@@ -722,11 +722,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Bindable(false), SRDescription("Manage_CenterLeftMenu_DataPrimaryKeyField", typeof(Resources)), Themeable(false), Category("Data"), DefaultValue(""), Browsable(true), TypeConverter(typeof(DataFieldConverter))]
         public string DataPrimaryKeyField {
             get {
-                object obj2 = this.ViewState["DataPrimaryKeyField"];
-                if (obj2 == null) {
+                object obj = this.ViewState["DataPrimaryKeyField"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["DataPrimaryKeyField"] = value;
@@ -792,11 +792,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Browsable(true), Bindable(true), DefaultValue(typeof(Unit), "6px"), SRDescription("Manage_CenterLeftMenu_EndHeight", typeof(Resources)), Category("Layout")]
         public Unit EndHeight {
             get {
-                object obj2 = this.ViewState["EndHeight"];
-                if (obj2 == null) {
+                object obj = this.ViewState["EndHeight"];
+                if (obj == null) {
                     return Unit.Pixel(6);
                 }
-                return (Unit)obj2;
+                return (Unit)obj;
             }
             set {
                 this.ViewState["EndHeight"] = value;
@@ -806,11 +806,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [DefaultValue(""), Category("Behavior"), Bindable(true), Browsable(true), SRDescription("Manage_CenterLeftMenu_AutomaticLoadControlID", typeof(Resources)), TypeConverter(typeof(ControlIDConverter))]
         public string AutomaticLoadControlID {
             get {
-                object obj2 = this.ViewState["AutomaticLoadControlID"];
-                if (obj2 == null) {
+                object obj = this.ViewState["AutomaticLoadControlID"];
+                if (obj == null) {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set {
                 this.ViewState["AutomaticLoadControlID"] = value;
@@ -820,11 +820,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Behavior"), Browsable(true), Bindable(true), SRDescription("Manage_CenterLeftMenu_AutomaticLoadControl", typeof(Resources)), DefaultValue(false)]
         public bool AutomaticLoadControl {
             get {
-                object obj2 = this.ViewState["AutomaticLoadControl"];
-                if (obj2 == null) {
+                object obj = this.ViewState["AutomaticLoadControl"];
+                if (obj == null) {
                     return false;
                 }
-                return (bool)obj2;
+                return (bool)obj;
             }
             set {
                 this.ViewState["AutomaticLoadControl"] = value;
@@ -834,11 +834,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
         [Category("Layout"), Bindable(true), Browsable(true), DefaultValue(typeof(Unit), ""), SRDescription("Manage_CenterLeftMenu_TitleTextWidth", typeof(Resources))]
         public virtual Unit TitleTextWidth {
             get {
-                object obj2 = this.ViewState["TitleTextWidth"];
-                if (obj2 == null) {
+                object obj = this.ViewState["TitleTextWidth"];
+                if (obj == null) {
                     return Unit.Empty;
                 }
-                return (Unit)obj2;
+                return (Unit)obj;
             }
             set {
                 this.ViewState["TitleTextWidth"] = value;

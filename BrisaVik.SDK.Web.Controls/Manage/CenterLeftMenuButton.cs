@@ -155,12 +155,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             {
                 // When the key is missing, the getter returns false, which matches the
                 // DefaultValue.
-                object obj2 = ViewState["IsSelected"];
-                if (obj2 == null)
+                object obj = ViewState["IsSelected"];
+                if (obj == null)
                 {
                     return false;
                 }
-                return (bool)obj2;
+                return (bool)obj;
             }
 
             set
@@ -186,12 +186,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = ViewState["CommandName"];
-                if (obj2 == null)
+                object obj = ViewState["CommandName"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set
             {
@@ -205,12 +205,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = ViewState["CommandArgument"];
-                if (obj2 == null)
+                object obj = ViewState["CommandArgument"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set
             {
@@ -224,12 +224,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = ViewState["Text"];
-                if (obj2 == null)
+                object obj = ViewState["Text"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string)obj2;
+                return (string)obj;
             }
             set
             {
@@ -265,12 +265,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = ViewState["ForeColor"];
-                if (obj2 == null)
+                object obj = ViewState["ForeColor"];
+                if (obj == null)
                 {
                     return System.Drawing.Color.Empty;
                 }
-                return (System.Drawing.Color)obj2;
+                return (System.Drawing.Color)obj;
             }
             set
             {
