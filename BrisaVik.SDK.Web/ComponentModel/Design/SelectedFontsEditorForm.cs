@@ -165,7 +165,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
 
         }
 
-        private void FontsEditroForm_Load(object sender, System.EventArgs e)//窗体载入事件
+        private void SelectedFontsEditorForm_Load(object sender, System.EventArgs e)//窗体载入事件
         {
             // The pool starts with every installed family, including fonts already used in List.
             using (InstalledFontCollection fonts = new InstalledFontCollection())
@@ -177,7 +177,7 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             }
         }
 
-        private void FontsEditroForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void SelectedFontsEditorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }
@@ -201,14 +201,14 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             }
         }
 
-        private void FontsEditroForm_Deactivate(object sender, System.EventArgs e)
+        private void SelectedFontsEditorForm_Deactivate(object sender, System.EventArgs e)
         {
             // The form fades to a quarter opacity while another window is active and returns to
             // full opacity on Activated.
             this.Opacity = 0.25;
         }
 
-        private void FontsEditroForm_Activated(object sender, System.EventArgs e)
+        private void SelectedFontsEditorForm_Activated(object sender, System.EventArgs e)
         {
             this.Opacity = 1;
         }
@@ -361,10 +361,10 @@ namespace BrisaVik.SDK.Web.ComponentModel.Design
             this.MinimizeBox = false;
             this.Name = "SelectedFontsEditorForm";
             this.ShowInTaskbar = false;
-            this.Deactivate += new System.EventHandler(this.FontsEditroForm_Deactivate);
-            this.Load += new System.EventHandler(this.FontsEditroForm_Load);
-            this.Activated += new System.EventHandler(this.FontsEditroForm_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FontsEditroForm_FormClosing);
+            this.Deactivate += new System.EventHandler(this.SelectedFontsEditorForm_Deactivate);
+            this.Load += new System.EventHandler(this.SelectedFontsEditorForm_Load);
+            this.Activated += new System.EventHandler(this.SelectedFontsEditorForm_Activated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SelectedFontsEditorForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 
