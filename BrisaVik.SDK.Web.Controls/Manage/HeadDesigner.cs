@@ -33,9 +33,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                var actions = base.ActionLists;
-               
-                return actions;
+                return base.ActionLists;
             }
         }
 
