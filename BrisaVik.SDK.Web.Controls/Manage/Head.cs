@@ -168,9 +168,8 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             if (args is CommandEventArgs)
             {
-                string str;
                 CommandEventArgs e = (CommandEventArgs) args;
-                if (((str = e.CommandName) != null) && (str == "HeadLogout"))
+                if (e.CommandName == "HeadLogout")
                 {
                     // Logout handlers run before the session value is removed and before any
                     // redirect, so they can still read that value.
