@@ -231,7 +231,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             // When data is null, Items is left as it is and nothing is rebuilt.
             if (data != null)
             {
-                int num = 0;
+                int itemCount = 0;
                 // Bound rows replace any declared items.
                 this.Items.Clear();
                 string dataTextField = this.DataTextField;
@@ -239,11 +239,11 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 string dataCommandNameField = this.DataCommandNameField;
                 string dataToolTipField = this.DataToolTipField;
                 int dataCellCount = this.DataCellCount;
-                foreach (object obj2 in data)
+                foreach (object dataItem in data)
                 {
                     // A DataCellCount of 0 means no limit. With the default of 8 and a source of
                     // 10 rows, only the first 8 become items.
-                    if ((dataCellCount > 0) && (num >= dataCellCount))
+                    if ((dataCellCount > 0) && (itemCount >= dataCellCount))
                     {
                         break;
                     }
@@ -251,22 +251,22 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     // When a field name is empty, the matching item property keeps its default.
                     if (!string.IsNullOrEmpty(dataTextField))
                     {
-                        item.Text = DataBinder.GetPropertyValue(obj2, dataTextField, null);
+                        item.Text = DataBinder.GetPropertyValue(dataItem, dataTextField, null);
                     }
                     if (!string.IsNullOrEmpty(dataCommandArgumentField))
                     {
-                        item.CommandArgument = DataBinder.GetPropertyValue(obj2, dataCommandArgumentField, null);
+                        item.CommandArgument = DataBinder.GetPropertyValue(dataItem, dataCommandArgumentField, null);
                     }
                     if (!string.IsNullOrEmpty(dataCommandNameField))
                     {
-                        item.CommandName = DataBinder.GetPropertyValue(obj2, dataCommandNameField, null);
+                        item.CommandName = DataBinder.GetPropertyValue(dataItem, dataCommandNameField, null);
                     }
                     if (!string.IsNullOrEmpty(dataToolTipField))
                     {
-                        item.ToolTip = DataBinder.GetPropertyValue(obj2, dataToolTipField, null);
+                        item.ToolTip = DataBinder.GetPropertyValue(dataItem, dataToolTipField, null);
                     }
                     this.Items.Add(item);
-                    num++;
+                    itemCount++;
                 }
                 // The hierarchy is rebuilt so that the new items get their cells right away.
                 this.ChildControlsCreated = false;
