@@ -437,37 +437,37 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         protected override void LoadViewState(object savedState)
         {
             object baseState = null;
-            object[] objArray = null;
+            object[] states = null;
             if (savedState != null)
             {
-                objArray = (object[]) savedState;
-                if (objArray.Length != 2)
+                states = (object[]) savedState;
+                if (states.Length != 2)
                 {
                     throw new ArgumentException("Invalid view state");
                 }
-                baseState = objArray[0];
+                baseState = states[0];
             }
             base.LoadViewState(baseState);
-            if ((objArray != null) && (objArray[1] != null))
+            if ((states != null) && (states[1] != null))
             {
-                ((IStateManager) this.Items).LoadViewState(objArray[1]);
+                ((IStateManager) this.Items).LoadViewState(states[1]);
             }
         }
 
         protected override object SaveViewState()
         {
-            object[] objArray = new object[] { base.SaveViewState(), null };
+            object[] states = new object[] { base.SaveViewState(), null };
             // Item state is saved even when the list is empty, so removed items stay removed.
             // When neither part has state, null is returned and nothing is stored.
             if (this._items != null)
             {
-                objArray[1] = ((IStateManager) this._items).SaveViewState();
+                states[1] = ((IStateManager) this._items).SaveViewState();
             }
-            if ((objArray[0] == null) && (objArray[1] == null))
+            if ((states[0] == null) && (states[1] == null))
             {
                 return null;
             }
-            return objArray;
+            return states;
         }
 
         protected override void TrackViewState()
