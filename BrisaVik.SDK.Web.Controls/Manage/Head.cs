@@ -199,10 +199,10 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     // The target is looked up through this control's parent, not through this
                     // control, so AutomaticLoadControlID must name a control in that parent's
                     // naming container.
-                    Control informer = this.Parent.FindControl(this.AutomaticLoadControlID);
-                    if (informer is IUpdateAscx)
+                    Control target = this.Parent.FindControl(this.AutomaticLoadControlID);
+                    if (target is IUpdateAscx)
                     {
-                        ((IUpdateAscx) informer).UpdateAscx(parent.Ascx);
+                        ((IUpdateAscx) target).UpdateAscx(parent.Ascx);
                         // The data item is sent only in an async postback; a page without a
                         // ScriptManager, or a full postback, swaps without it.
                         ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
