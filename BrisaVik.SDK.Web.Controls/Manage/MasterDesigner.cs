@@ -183,21 +183,21 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                 // These cells form the strip behind the head items and repeat their background
                 // horizontally. The HeadItems below draw the seclude image once at their left
                 // edge.
-                foreach (TableCell Item in _Master.HeadItemCells)
+                foreach (TableCell Cell in _Master.HeadItemCells)
                 {
-                    Item.Height = _Master.HeadHeight;
-                    Item.Width = _Master.HeadItemWidth;
-                    Item.Style["text-align"] = "left";
-                    Item.Style["overflow"] = "hidden";
-                    Item.Style["background-repeat"] = "repeat-x";
-                    Item.Style["background-position"] = "left top";
+                    Cell.Height = _Master.HeadHeight;
+                    Cell.Width = _Master.HeadItemWidth;
+                    Cell.Style["text-align"] = "left";
+                    Cell.Style["overflow"] = "hidden";
+                    Cell.Style["background-repeat"] = "repeat-x";
+                    Cell.Style["background-position"] = "left top";
                     if (string.IsNullOrEmpty(_Master.HeadItemBackImage))
                     {
-                        Item.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.GetWebResourceUrl("Head.Images.itembg.gif")) + ")";
+                        Cell.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.GetWebResourceUrl("Head.Images.itembg.gif")) + ")";
                     }
                     else
                     {
-                        Item.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.HeadItemBackImage) + ")";
+                        Cell.Style["background-image"] = "url(" + _Master.ResolveClientUrl(_Master.HeadItemBackImage) + ")";
                     }
                 }
                 foreach (HeadItem Item in _Master.HeadItems)
