@@ -488,7 +488,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     // and an empty Unit becomes an empty string, which leaves the CSS declaration
                     // without a value. An empty BackColor falls back to #FFFFFF here, unlike the
                     // outer style above.
-                    string logo = "<div style='white-space:nowrap;text-overflow:ellipsis;overflow:hidden ;width:" + _Master.Width + " ;height:" + _Master.Height + " ;background-color: " + (_Master.BackColor.IsEmpty ? "#FFFFFF" : ColorTranslator.ToHtml(_Master.BackColor)) + ";'>" +
+                    string sampleMenu = "<div style='white-space:nowrap;text-overflow:ellipsis;overflow:hidden ;width:" + _Master.Width + " ;height:" + _Master.Height + " ;background-color: " + (_Master.BackColor.IsEmpty ? "#FFFFFF" : ColorTranslator.ToHtml(_Master.BackColor)) + ";'>" +
                         "<div style='overflow:hidden ;width:" + _Master.Width + " ;height:" + _Master.CenterLeftMenuTitleHeight + "; background-image:url(" + ((_Master.CenterLeftMenuTitleBackImage == string.Empty) ? _Master.ResolveClientUrl(_Master.GetWebResourceUrl("CenterLeftMenu.Images.TitleBg.gif")) : _Master.ResolveClientUrl(_Master.CenterLeftMenuTitleBackImage)) + ");'>" +
                         "<div style='float: left;padding-top: 5px; padding-left: 1px;'><img src='" + ((_Master.CenterLeftMenuCollapseIcon == string.Empty) ? _Master.ResolveClientUrl(_Master.GetWebResourceUrl("CenterLeftMenu.Images.Collapse.gif")) : _Master.ResolveClientUrl(_Master.CenterLeftMenuCollapseIcon)) + "' /></div>" +
                         "<div style='float: left;font-size: 14px; font-weight: bold;padding-top: 8px; padding-left: 0px;'>" + ResourceManager.GetString("Manage_CenterLeftMenu_Designer_DemoTitle") + "</div>" +
@@ -521,7 +521,7 @@ namespace BrisaVik.SDK.Web.Controls.Manage
                     // The sample markup replaces every child of CenterLeft, so any real menu
                     // controls there are dropped from this rendering.
                     _Master.CenterLeft.Controls.Clear();
-                    _Master.CenterLeft.Controls.Add(new LiteralControl(logo));
+                    _Master.CenterLeft.Controls.Add(new LiteralControl(sampleMenu));
                 }
 
                 if (!_Master.CenterWidth.IsEmpty)
