@@ -34,13 +34,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
 			Master masterControl = ((Master.HeadControl)button.NamingContainer.Parent.Parent)._owner;
 
             //将当前文化标签的中划线替换为下划线
-            string cultrue = Thread.CurrentThread.CurrentCulture.Name.Replace("-", "_");
+            string culture = Thread.CurrentThread.CurrentCulture.Name.Replace("-", "_");
 
 			// The culture name picks the image, e.g. "zh-CN" gives "Head.Images.zh_CN.logout.gif".
 			// An explicit HeadLogoutImageUrl overrides it.
 			if (string.IsNullOrEmpty(masterControl.HeadLogoutImageUrl))
 			{
-				button.ImageUrl = masterControl.GetWebResourceUrl("Head.Images." + cultrue + ".logout.gif");
+				button.ImageUrl = masterControl.GetWebResourceUrl("Head.Images." + culture + ".logout.gif");
 			}
 			else
 			{
