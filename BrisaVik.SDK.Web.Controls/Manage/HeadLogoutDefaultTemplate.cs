@@ -28,13 +28,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
             Head head = (Head)((TemplateTableCellOwner)imageButton.NamingContainer).Owner;
 
             // The culture name becomes a resource prefix, so "en-US" gives "en_US.logout.gif".
-            String resourceName =
+            String culture =
                 System.Threading.Thread.CurrentThread.CurrentCulture.Name.Replace("-", "_");
 
             // Only a null or empty LogoutImageUrl falls back to the built-in picture.
             if (String.IsNullOrEmpty(head.LogoutImageUrl) == true)
             {
-                imageButton.ImageUrl = head.GetWebResourceUrl(resourceName + ".logout.gif");
+                imageButton.ImageUrl = head.GetWebResourceUrl(culture + ".logout.gif");
             }
             else
             {
