@@ -486,12 +486,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["AutomaticLoadControl"];
-                if (obj2 == null)
+                object obj = this.ViewState["AutomaticLoadControl"];
+                if (obj == null)
                 {
                     return false;
                 }
-                return (bool) obj2;
+                return (bool) obj;
             }
             set
             {
@@ -504,12 +504,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["AutomaticLoadControlID"];
-                if (obj2 == null)
+                object obj = this.ViewState["AutomaticLoadControlID"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -522,12 +522,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["BackImage"];
-                if (obj2 == null)
+                object obj = this.ViewState["BackImage"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -540,12 +540,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["DataCommandArgumentField"];
-                if (obj2 == null)
+                object obj = this.ViewState["DataCommandArgumentField"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -558,12 +558,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["DataCellCount"];
-                if (obj2 == null)
+                object obj = this.ViewState["DataCellCount"];
+                if (obj == null)
                 {
                     return 8;
                 }
-                return (int) obj2;
+                return (int) obj;
             }
             set
             {
@@ -581,12 +581,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["DataCommandNameField"];
-                if (obj2 == null)
+                object obj = this.ViewState["DataCommandNameField"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -674,12 +674,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["DataTextField"];
-                if (obj2 == null)
+                object obj = this.ViewState["DataTextField"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -692,12 +692,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["DataToolTipField"];
-                if (obj2 == null)
+                object obj = this.ViewState["DataToolTipField"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -729,13 +729,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["ItemWidth"];
-                if (obj2 == null)
+                object obj = this.ViewState["ItemWidth"];
+                if (obj == null)
                 {
                     // 0x44 is 68 pixels, matching the DefaultValue of 68px.
                     return Unit.Pixel(0x44);
                 }
-                return (Unit) obj2;
+                return (Unit) obj;
             }
             set
             {
@@ -748,12 +748,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["ItemBackImage"];
-                if (obj2 == null)
+                object obj = this.ViewState["ItemBackImage"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -766,13 +766,13 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["ItemPaddingTop"];
-                if (obj2 == null)
+                object obj = this.ViewState["ItemPaddingTop"];
+                if (obj == null)
                 {
                     // 0x16 is 22 pixels, matching the DefaultValue of 22px.
                     return Unit.Pixel(0x16);
                 }
-                return (Unit) obj2;
+                return (Unit) obj;
             }
             set
             {
@@ -798,12 +798,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["LogoBackImage"];
-                if (obj2 == null)
+                object obj = this.ViewState["LogoBackImage"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -816,12 +816,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["LogoutSessionName"];
-                if (obj2 == null)
+                object obj = this.ViewState["LogoutSessionName"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -834,12 +834,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["LogoutUrl"];
-                if (obj2 == null)
+                object obj = this.ViewState["LogoutUrl"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -852,12 +852,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["SecludeBackImage"];
-                if (obj2 == null)
+                object obj = this.ViewState["SecludeBackImage"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
@@ -870,12 +870,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["MinWidth"];
-                if (obj2 == null)
+                object obj = this.ViewState["MinWidth"];
+                if (obj == null)
                 {
                     return Unit.Empty;
                 }
-                return (Unit) obj2;
+                return (Unit) obj;
             }
             set
             {
@@ -888,12 +888,12 @@ namespace BrisaVik.SDK.Web.Controls.Manage
         {
             get
             {
-                object obj2 = this.ViewState["LogoutImageUrl"];
-                if (obj2 == null)
+                object obj = this.ViewState["LogoutImageUrl"];
+                if (obj == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) obj;
             }
             set
             {
