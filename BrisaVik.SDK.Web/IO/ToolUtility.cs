@@ -61,7 +61,7 @@ namespace BrisaVik.SDK.Web.IO
             // Removes the physical path of the application root from url, then turns backslashes
             // into slashes. For example, root "C:\site\" and url "C:\site\img\a.png" give
             // "img/a.png". Replace is case-sensitive, and HttpContext.Current must be set.
-            return url.Replace(page.Server.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath.ToString()), "").Replace("\\", "/");
+            return url.Replace(page.Server.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath), "").Replace("\\", "/");
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace BrisaVik.SDK.Web.IO
         {
             // Joins the mapped application root and url with slashes turned into backslashes. No
             // separator is added between them.
-            return page.Server.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath.ToString()) + url.Replace("/", "\\");
+            return page.Server.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath) + url.Replace("/", "\\");
         }
     }
 }
