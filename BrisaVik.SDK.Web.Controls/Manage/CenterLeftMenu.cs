@@ -94,16 +94,16 @@ namespace BrisaVik.SDK.Web.Controls.Manage {
                         }
                     }
                     if (selected != null) {
-                        IAutomaticLoadControl ascAutomaticLoadControlable = selected;
+                        IAutomaticLoadControl control = selected;
                         // The user control is swapped only when a target ID is set,
                         // AutomaticLoadControl is on, and the button's Ascx ends in ".ascx",
                         // ignoring case. IAsyncIDsExtender.IDs uses the same test.
-                        if ((this.AutomaticLoadControlID != "") && (this.AutomaticLoadControl && ((ascAutomaticLoadControlable.Ascx != "") && ascAutomaticLoadControlable.Ascx.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase)))) {
+                        if ((this.AutomaticLoadControlID != "") && (this.AutomaticLoadControl && ((control.Ascx != "") && control.Ascx.EndsWith(".ascx", StringComparison.InvariantCultureIgnoreCase)))) {
                             // The target is looked up through Parent.FindControl, so it has to be
                             // reachable from the parent's naming container.
                             object target = this.Parent.FindControl(this.AutomaticLoadControlID);
                             if (target is IUpdateAscx) {
-                                ((IUpdateAscx)target).UpdateAscx(ascAutomaticLoadControlable.Ascx);
+                                ((IUpdateAscx)target).UpdateAscx(control.Ascx);
                                 // The data item is sent only in an async postback; a page without
                                 // a ScriptManager, or a full postback, swaps without it.
                                 ScriptManager scriptManager = ScriptManager.GetCurrent(this.Page);
